@@ -1,4 +1,5 @@
 using Microsoft.WindowsAPICodePack.Taskbar;
+using FlickFetch;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

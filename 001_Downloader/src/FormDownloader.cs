@@ -11,6 +11,7 @@ using System.Text;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Microsoft.WindowsAPICodePack.Taskbar;
+using FlickFetch;
 
 namespace Downloader {
     public partial class FormDownloader : Form, IMessageFilter {

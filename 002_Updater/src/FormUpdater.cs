@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Security.Cryptography;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
+using FlickFetch;
 
 namespace Updater {
     public class FormUpdater : Form, IMessageFilter {
@@ -103,6 +104,7 @@ namespace Updater {
                     this.setTopic("Retrieving missing files","Haetaan puuttuvia tiedostoja");
                     this.labelFileNumber.Text = "";
                 }
+                IntPtr handle = this.Handle; // the check Invokes at once, so the window handle must exist first
                 this.checkUpdate();
             }
         }

@@ -413,8 +413,10 @@ namespace FlickFetch
 				{ "json_itemTitle", null },
 				{ "json_partOfSeries_title", null },
 
-				{ "AudioIndex", null },
-				{ "VideoIndex", null },
+				// Program 0 is the one variant of a single-flavour Kaltura manifest; GetQualityLink
+				// gives the chosen variant's index instead.
+				{ "AudioIndex", "0" },
+				{ "VideoIndex", "0" },
 			};
 
             // ---------

@@ -552,6 +552,10 @@ namespace FlickFetch
             // Bounds set during Load are never sent to the main form, because sending starts only
             // here.
             sendState = true;
+            // Opacity 0 does not hide a window where the system draws no transparency (X11), so
+            // the log still waiting for ShowLog is hidden here.
+            if (isHidden)
+            { this.Hide(); }
         }
 
         private void FormLog_FormClosing(object sender, FormClosingEventArgs e)

@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using FlickFetch.Lib;
 using System.Diagnostics;
 using Microsoft.Win32;
 using System.Threading;
@@ -159,6 +158,7 @@ namespace FlickFetch
 		public FormMain(string[] args)
 		{
 			InitializeComponent();
+			Tags.Main = this;
 			menuRecordNow.Visible = false;
 			menuSeparator11.Visible = false;
 			linkBug.Visible = false;

@@ -44,6 +44,8 @@ namespace FlickFetch
                 {
                     throw new Exception("NoLink");
                 }
+                // A Kaltura manifest holds only the chosen flavour, so its streams are program 0.
+                if (info["KalturaFlavors"] != null && info["VideoIndex"] == null) { info["VideoIndex"] = info["AudioIndex"] = "0"; }
                 // Pads season and episode to two digits for sorting and naming, for example "3"
                 // becomes "03". Values that already have two or more digits are left unchanged.
                 if (info["Season"] != null && setAreenaPadEpisode) { info["Season"] = info["Season"].PadLeft(2, '0'); }

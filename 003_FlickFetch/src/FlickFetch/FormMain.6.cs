@@ -183,12 +183,6 @@ namespace FlickFetch
             }
         }
 
-        [DllImport("user32.dll")]
-        static extern IntPtr GetForegroundWindow();
-
-        [DllImport("user32.dll", SetLastError = true)]
-        static extern uint GetWindowThreadProcessId(IntPtr hWnd, out int lpdwProcessId);
-
         public static bool ApplicationIsActivated()
         {
             var activatedHandle = GetForegroundWindow();
@@ -509,10 +503,7 @@ namespace FlickFetch
             }
         }
 
-        const int WM_VSCROLL = 0x0115;
         const int SB_BOTTOM = 7;
-        [DllImport("user32.dll")]
-        public static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wp, IntPtr lp);
 
         public static void ScrollToBottom(RichTextBox MyRichTextBox)
         {
@@ -788,7 +779,7 @@ namespace FlickFetch
             string ext = null;
             string channelName = "";
 
-            if (liveService == LiveService.TV1)
+            if (liveService == LiveService.Yle1)
             {
                 args = setAreenaTVLiveChannelsTV1;
                 channelName = "Yle TV1";

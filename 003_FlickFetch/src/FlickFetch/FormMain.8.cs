@@ -263,7 +263,7 @@ namespace FlickFetch
             {
                 case "LoadList":
                     openFileDialog1 = new OpenFileDialog();
-                    openFileDialog1.Filter = FlickFetch.FormMain.s(
+                    openFileDialog1.Filter = s(
                         "Text files|*.txt|All files|*.*",
                         "Tekstitiedostot|*.txt|Kaikki tiedostot|*.*"
                     );
@@ -481,7 +481,7 @@ namespace FlickFetch
                     startInfo.FileName = updateFile;
                     // The updater gets the interface language as its first argument and optionally
                     // "downloaders".
-                    startInfo.Arguments = FlickFetch.FormMain.s("en", "fi");
+                    startInfo.Arguments = s("en", "fi");
 
                     if (setUpdateDownloaders == true)
                     {
@@ -839,7 +839,7 @@ namespace FlickFetch
                     this.menuListRemoveQueue.Visible = false;
                     this.menuListViewInfo.Visible = true;
                 }
-                else if (status == FlickFetch.FormMain.s("Queued", "Jonossa"))
+                else if (status == s("Queued", "Jonossa"))
                 {
                     this.menuListStart.Visible = true;
                     this.menuListStop.Visible = false;
@@ -850,7 +850,7 @@ namespace FlickFetch
                     this.menuListRemoveQueue.Visible = true;
                     this.menuListViewInfo.Visible = true;
                 }
-                else if (status == FlickFetch.FormMain.s("Ready", "Valmis"))
+                else if (status == s("Ready", "Valmis"))
                 {
                     this.menuListStart.Visible = false;
                     this.menuListStop.Visible = false;
@@ -861,7 +861,7 @@ namespace FlickFetch
                     this.menuListRemoveQueue.Visible = false;
                     this.menuListViewInfo.Visible = true;
                 }
-                else if (status == FlickFetch.FormMain.s("Failed", "Epäonnistunut"))
+                else if (status == s("Failed", "Epäonnistunut"))
                 {
                     this.menuListStart.Visible = false;
                     this.menuListStop.Visible = false;
@@ -872,7 +872,7 @@ namespace FlickFetch
                     this.menuListRemoveQueue.Visible = false;
                     this.menuListViewInfo.Visible = true;
                 }
-                else if (status == FlickFetch.FormMain.s("Preparing...", "Valmistellaan..."))
+                else if (status == s("Preparing...", "Valmistellaan..."))
                 {
                     this.menuListStart.Visible = false;
                     this.menuListStop.Visible = true;
@@ -883,7 +883,7 @@ namespace FlickFetch
                     this.menuListRemoveQueue.Visible = false;
                     this.menuListViewInfo.Visible = true;
                 }
-                else if (status == FlickFetch.FormMain.s("Connecting...", "Yhdistetään..."))
+                else if (status == s("Connecting...", "Yhdistetään..."))
                 {
                     this.menuListStart.Visible = false;
                     this.menuListStop.Visible = true;
@@ -894,7 +894,7 @@ namespace FlickFetch
                     this.menuListRemoveQueue.Visible = false;
                     this.menuListViewInfo.Visible = true;
                 }
-                else if (status == FlickFetch.FormMain.s("Searching...", "Etsitään..."))
+                else if (status == s("Searching...", "Etsitään..."))
                 {
                     this.menuListStart.Visible = false;
                     this.menuListStop.Visible = true;
@@ -954,7 +954,7 @@ namespace FlickFetch
                     folder = this.lstList.SelectedItems[0].SubItems[6].Text;
                     // The status is set to searching before the thread starts, so the row shows
                     // activity at once.
-                    this.lstList.SelectedItems[0].SubItems[3].Text = FlickFetch.FormMain.s("Searching...", "Etsitään...");
+                    this.lstList.SelectedItems[0].SubItems[3].Text = s("Searching...", "Etsitään...");
                     // The queue field records the bypass choice for DownloadVideo, which runs on
                     // the background thread started below.
                     if (menuBypassQueue.Checked == true)
@@ -986,7 +986,7 @@ namespace FlickFetch
                     {
                         Log.AddError(ex.Message, ex.StackTrace);
                     }
-                    this.lstList.SelectedItems[0].SubItems[3].Text = FlickFetch.FormMain.s("Failed", "Epäonnistunut");
+                    this.lstList.SelectedItems[0].SubItems[3].Text = s("Failed", "Epäonnistunut");
                     try
                     {
                         sendMsg("close", this.lstList.SelectedItems[0].Tag.ToString());
@@ -1021,7 +1021,7 @@ namespace FlickFetch
                     }
                     address = this.lstList.SelectedItems[0].SubItems[1].Text;
                     folder = this.lstList.SelectedItems[0].SubItems[6].Text;
-                    this.lstList.SelectedItems[0].SubItems[3].Text = FlickFetch.FormMain.s("Searching...", "Etsitään...");
+                    this.lstList.SelectedItems[0].SubItems[3].Text = s("Searching...", "Etsitään...");
                     if (menuBypassQueue.Checked == true)
                     {
                         this.queue = 1;
@@ -1056,7 +1056,7 @@ namespace FlickFetch
                     break;
                 case "ListAddQueue":
                     removeProgress(lstList.SelectedItems[0].Index);
-                    this.lstList.SelectedItems[0].SubItems[3].Text = FlickFetch.FormMain.s("Queued", "Jonossa");
+                    this.lstList.SelectedItems[0].SubItems[3].Text = s("Queued", "Jonossa");
                     // Queuing starts the next download at once only when the run-queue box is
                     // checked.
                     if (this.checkRunQueue.Checked == true)

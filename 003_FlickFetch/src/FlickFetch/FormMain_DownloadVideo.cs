@@ -146,10 +146,10 @@ namespace FlickFetch
 
             try
             {
-                // Service.None still covers Areena addresses that no pattern above caught. Their
-                // type is worked out here, and whatever is still unknown drops through to the
-                // Ruutu lookup at the end.
-                if (service == Service.None)
+                // Service.Areena and Service.None (Areena addresses that no pattern above caught)
+                // get their type worked out here, and whatever is still unknown drops through to
+                // the Ruutu lookup at the end.
+                if (service == Service.None || service == Service.Areena)
                 {
                     string mediaType = null;
                     // An address holding "30-" is taken as a cover page without asking for its
@@ -422,7 +422,7 @@ namespace FlickFetch
                 }
                 else if (service == Service.AreenaRss)
                 {
-                    Dictionary<string, string> ids = Areena.AreenaSearch(address);
+                    Dictionary<string, string> ids = Areena.AreenaSearch(System.Text.RegularExpressions.Regex.Replace(address, @"(\?q=)(.+)", ""));
 
                     animationStopAsync();
                     DownloadCompletedAsync();
@@ -608,7 +608,7 @@ namespace FlickFetch
             string executable = null;
             string arguments = null;
             string ext = null;
-            if(liveService == RadioLiveService.Radio1)
+            if(liveService == RadioLiveService.YleRadio1)
             {
                 radioAddress = setAreenaRadioLiveChannelsRadio1;
                 radioName = "Yle Radio 1";

@@ -356,7 +356,7 @@ namespace FlickFetch
 			settings.CfgFile = cfgFile;
 			setRememberWindow = settings.LoadSetting("EpisodeListRememberWindow", "bool", "false");
 			setRememberSize = settings.LoadSetting("EpisodeListRememberSize", "bool", "true");
-			setRememberColumns = settings.GetSetting("EpisodeListRememberColumns", "bool", "true");
+			setRememberColumns = settings.LoadSetting("EpisodeListRememberColumns", "bool", "true");
 			setAutoSizeColumns = settings.LoadSetting("EpisodeListAutoSizeColumns", "bool", "true");
 			// -9999 marks "never saved". Only larger values are applied.
 			setWinX = settings.LoadSetting("EpisodeListWinX", "int", "-9999");

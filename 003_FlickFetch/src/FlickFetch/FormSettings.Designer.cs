@@ -3,7 +3,6 @@ namespace FlickFetch
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using VisualStyles;
 
     public partial class FormSettings : Form, IMessageFilter
     {

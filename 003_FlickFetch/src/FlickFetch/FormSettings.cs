@@ -1,4 +1,3 @@
-using FlickFetchCore;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

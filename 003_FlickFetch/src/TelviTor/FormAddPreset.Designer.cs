@@ -1,4 +1,4 @@
-namespace TelviTor
+namespace FlickFetch
 {
 	partial class FormAddPreset
 	{

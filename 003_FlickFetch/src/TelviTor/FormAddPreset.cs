@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 #endregion
 
-namespace TelviTor
+namespace FlickFetch
 {
 	public partial class FormAddPreset : Form
 	{

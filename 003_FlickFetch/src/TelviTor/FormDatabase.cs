@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace TelviTor
+namespace FlickFetch
 {
     /// <summary>
     /// Edits an in-memory copy of the link file. Nothing reaches the disk until OK; Cancel or

@@ -8,7 +8,7 @@ using System.IO;
 using System.ComponentModel;
 using System.Linq;
 
-namespace TelviTor
+namespace FlickFetch
 {
 	public class FormSearch : System.Windows.Forms.Form
 	{

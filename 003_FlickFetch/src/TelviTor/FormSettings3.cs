@@ -2,7 +2,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 
-namespace TelviTor
+namespace FlickFetch
 {
     public partial class FormSettings : Form, IMessageFilter
     {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-namespace TelviTor
+namespace FlickFetch
 {
     public static class RuutuUtils
     {
@@ -131,12 +131,13 @@ namespace TelviTor
         public static List<Dictionary<String, String>> GetDetailsFromTabsAddresses(List<String> tabAddresses)
         {
 
-            var ruutuRoot = "https://www.ruutu.fi";
             var details = new List<Dictionary<String, String>>();
 
             foreach (string tabAddress in tabAddresses)
             {
                 var tabSource = GetTabSource(tabAddress);
+                // Card links are site-relative: a Supla series gives Supla addresses.
+                var ruutuRoot = new Uri(tabAddress).GetLeftPart(UriPartial.Authority);
 
                 // The title is read from the combined source of all pages, so the first match is
                 // used.

@@ -1,7 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 
-namespace TelviTor
+namespace FlickFetch
 {
     internal static class Server
     {
