@@ -262,21 +262,26 @@ namespace Tests.FlickFetch
             Assert.False(File.Exists(Db));
         }
 
-        // Job 6: recording live radio now writes the channel into the download folder.
+        // Job 6: recording live TV now (with an end time) writes the channel into the download
+        // folder, and the recording stops at the end time.
         [Fact]
-        public void LiveRadioIsRecordedIntoTheDownloadFolder()
+        public void LiveTvIsRecordedIntoTheDownloadFolder()
         {
+            DateTime started = DateTime.Now;
             RunSta(() =>
             {
                 using (FormMain main = NewMain())
                 {
-                    Type live = typeof(FormMain).GetNestedType("RadioLiveService", BindingFlags.NonPublic);
-                    Call(main, "getAreenaRadioLive", null, Enum.Parse(live, "YleRadio1"), "Test", "20");
+                    Type live = typeof(FormMain).GetNestedType("LiveService", BindingFlags.NonPublic);
+                    Call(main, "getAreenaLive", null, Enum.Parse(live, "Yle1"), "Test", "10");
                 }
             });
-            // After the end time the batch makes the recording an mp3 and removes the .ts.
-            Assert.True(Until(() => Directory.GetFiles(Videos, "Test - Yle Radio 1 - *").Select(Path.GetExtension).SequenceEqual(new[] { ".mp3" }), 120));
-            Assert.True(new FileInfo(Directory.GetFiles(Videos, "Test - Yle Radio 1 - *.mp3").Single()).Length > 0);
+            Func<long> size = () => Directory.GetFiles(Videos, "Test - Yle TV1 - *.ts").Sum(f => new FileInfo(f).Length);
+            Assert.True(Until(() => size() > 0, 60));
+            Thread.Sleep(started.AddSeconds(20) - DateTime.Now > TimeSpan.Zero ? started.AddSeconds(20) - DateTime.Now : TimeSpan.Zero);
+            long stopped = size();
+            Thread.Sleep(3000);
+            Assert.Equal(stopped, size());
         }
 
         // Job 7: the command line; --in with --exist skip on a downloaded address ends the queue at

@@ -420,6 +420,10 @@ namespace Tests.FlickFetch
                     Click(form, "btnClear");
                     rows.Items[0].Checked = false;
                     rows.Items[2].Checked = true;
+                    // "Show all episodes" takes the series of the selected row, a ticked one is not enough.
+                    Assert.False(F<Button>(form, "btnShowAll").Enabled);
+                    rows.Items[2].Selected = true;
+                    Assert.True(F<Button>(form, "btnShowAll").Enabled);
                     Click(form, "btnOk");
                     Assert.Equal(DialogResult.OK, form.Result);
                 }

@@ -238,6 +238,7 @@ namespace FlickFetch
             formProglist.CfgFile = argCfg;
             formProglist.Database = database;
             formProglist.Programlist = programlist;
+            formProglist.Presetlist = programlistFilter;
             formProglist.AddAddress = address;
             formProglist.SetGetAreenaNames = setGetAreenaNames;
 

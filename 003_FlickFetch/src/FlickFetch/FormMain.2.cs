@@ -699,7 +699,7 @@ namespace FlickFetch
                     .Replace("%name%", nameString)
                     .Replace("%nameonly%", Path.GetFileName(nameString))
                     .Replace("%folder%", Path.GetDirectoryName(nameString));
-                parameters = "--exe " + QuoteArgument(filename) + " --arg " + QuoteArgument(parameters) + " --filename " + QuoteArgument(nameString) + " --ext " + QuoteArgument(ext) + " --dbname " + QuoteArgument(Path.GetFileName(nameString)) + " --topic " + QuoteArgument(info["Program"]) + " --address " + QuoteArgument(address) + " --service Supla";
+                parameters = "--exe " + QuoteArgument(filename) + " --arg " + QuoteArgument(parameters) + " --filename " + QuoteArgument(nameString) + " --ext " + QuoteArgument(ext) + " --dbname " + QuoteArgument(dbName) + " --topic " + QuoteArgument(info["Program"]) + " --address " + QuoteArgument(address) + " --service Supla";
                 if (suplaIdArtist != null)
                 {
                     parameters += " --id3artist " + QuoteArgument(suplaIdArtist);

@@ -17,9 +17,9 @@ namespace FlickFetch
         /// <summary>
         /// Starts the first "Queued" row while the queue runs, fewer than setSimDown rows are
         /// running and no address is still being looked up (the download thread), so one lookup
-        /// runs at a time and the timer starts the rest. With nothing queued or running, the end of the
-        /// queue closes the program (--close, or --closeifnoerrors when nothing failed) or runs
-        /// the Shut down box's action once. The end is not acted on while the window is starting.
+        /// runs at a time and the timer starts the rest. With nothing queued or running, the end
+        /// of the queue closes the program (--close, or --closeifnoerrors when nothing failed) or
+        /// runs the Shut down box's action once. The end is not acted on while the window starts.
         /// </summary>
         private void downloadNext()
         {

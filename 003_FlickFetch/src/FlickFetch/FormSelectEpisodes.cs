@@ -965,7 +965,7 @@ namespace FlickFetch
 					}
 					i++;
 				}
-				if (lstEpisodes.CheckedItems.Count == 1 & finding)
+				if (lstEpisodes.SelectedItems.Count == 1 & finding)
 				{
 					btnShowAll.Enabled = true;
 				}

@@ -147,8 +147,10 @@ namespace FlickFetch
             {
                 Log.AddError(ex.Message, ex.StackTrace);
             }
-            labelDetails.Text = s("Date: ", "Päiväys: ") + get(info, "Date") + Environment.NewLine
-                + s("Duration: ", "Kesto: ") + get(info, "DurationMin") + " min" + Environment.NewLine
+            // Ruutu gives the date in parts and the duration in minutes.
+            string date = get(info, "Date") ?? (get(info, "Year") == null ? null : info["Year"] + "-" + info["Month"] + "-" + info["Day"] + " " + info["Hour"] + "-" + info["Min"]);
+            labelDetails.Text = s("Date: ", "Päiväys: ") + date + Environment.NewLine
+                + s("Duration: ", "Kesto: ") + (get(info, "DurationMin") ?? get(info, "Duration")) + " min" + Environment.NewLine
                 + s("Age limit: ", "Ikäraja: ") + get(info, "Age") + Environment.NewLine
                 + (downloaded ? s("Downloaded", "Ladattu") : s("Not downloaded", "Ei ladattu"));
             txtDesc.Text = get(info, "Desc");

@@ -97,6 +97,11 @@ def handle(req):
         text = nfo(name)
         if text is not None:
             return common.reply_text(text, "text/plain; charset=utf-8")
+    if folder == "etc" and name == "bug" and req.method == "POST":
+        # The reports the bug window sends are kept in stubs/.cache/bug-reports.txt.
+        with open(os.path.join(common.CACHE, "bug-reports.txt"), "ab") as f:
+            f.write(req.body + b"\n")
+        return common.reply_text("OK", "text/plain")
     if folder == "app":
         for listed in files(False) + files(True):
             if listed[:-1] + "_" == name:
