@@ -56,7 +56,8 @@ def save(key, cert, crt_path, key_path):
 def ensure_ca():
     os.makedirs(CERTS, exist_ok=True)
     if not os.path.exists(CA_CRT):
-        key, cert = make_cert("FlickFetch stand-in CA")
+        # A name of its own, so that a CA made in another clone and already trusted is not taken for it.
+        key, cert = make_cert("FlickFetch stand-in CA " + os.urandom(4).hex())
         save(key, cert, CA_CRT, CA_KEY)
     with open(CA_KEY, "rb") as f:
         ca_key = serialization.load_pem_private_key(f.read(), None)

@@ -30,7 +30,7 @@ namespace Tests.FlickFetch
         {
             var qualities = new Dictionary<int, int> { { 360, 1000 }, { 480, 1000 }, { 576, 2000 }, { 720, 3000 }, { 1080, 6000 } };
             Dictionary<string, string> info = Areena.Fetch(Areena1 + "1-4100011", qualities, 720, false, true);
-            Assert.Equal(new[] { "Metsän väki", "Karhu", "1", "1", "2024", "03", "05", "7", "sarja", "1560", "26", "0", Areena1 + "1-4100001" },
+            Assert.Equal(new[] { "Metsän väki", "Karhu", "1", "1", "2024", "03", "05", "7", "sarja", "1560", "26", null, Areena1 + "1-4100001" },
                 new[] { info["Program"], info["Title"], info["Season"], info["Episode"], info["Year"], info["Month"], info["Day"], info["Age"], info["Type"], info["Duration"], info["DurationMin"], info["VideoIndex"], info["SeriesAddress"] });
             Assert.Equal("Luontosarja suomalaisen metsän eläimistä.", info["SeriesDesc"]);
             Assert.Equal("https://images.cdn.yle.fi/image/upload/13-1-4100001.jpg", info["SeriesPicture"]);

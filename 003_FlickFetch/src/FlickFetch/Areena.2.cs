@@ -413,10 +413,8 @@ namespace FlickFetch
 				{ "json_itemTitle", null },
 				{ "json_partOfSeries_title", null },
 
-				// Program 0 is the one variant of a single-flavour Kaltura manifest; GetQualityLink
-				// gives the chosen variant's index instead.
-				{ "AudioIndex", "0" },
-				{ "VideoIndex", "0" },
+				{ "AudioIndex", null },
+				{ "VideoIndex", null },
 			};
 
             // ---------
