@@ -1,6 +1,3 @@
-// NOTE to the services helpers: moved here from tests/FlickFetch/StandIn.cs (namespace Tests, which your
-// Tests.FlickFetch files see unchanged) so that the update.exe tests, compiled without flickfetch, use
-// it too; added StandIn.With(env), an own stand-in with settings for its handlers, used by UpdaterTests.
 using System;
 using System.Diagnostics;
 using System.IO;

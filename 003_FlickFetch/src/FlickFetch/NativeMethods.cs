@@ -9,7 +9,6 @@ namespace FlickFetch
     /// </summary>
     internal class NativeMethods
     {
-        public const int HWND_BROADCAST = 0xffff;
         public static readonly int WM_SHOWME = RegisterWindowMessage("WM_SHOWME_FLICKFETCH");
         public static readonly int WM_FF_DOWNLOAD_FAILED = RegisterWindowMessage("WM_FF_DOWNLOAD_FAILED");
 

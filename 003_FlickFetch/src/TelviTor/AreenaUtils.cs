@@ -134,14 +134,14 @@ namespace FlickFetch
             try
             {
                 string language = address != null && address.Contains("arenan.yle.fi") ? "swe" : "fin";
-                return JToken.Parse(GetSourceCode("https://player.api.yle.fi/v1/preview/" + yleId + ".json?language=" + language + "&ssl=true&countryCode=FI&host=areenaylefi&app_id=player_static_prod&app_key=8930d72170e48303cf5f3867780d549b&isPortabilityRegion=true"));
+                return JToken.Parse(GetSourceCode("https://player.api.yle.fi/v1/preview/" + yleId + ".json?language=" + language + "&ssl=true&countryCode=FI&host=areenaylefi&app_id=player_static_prod&app_key=APP_KEY&isPortabilityRegion=true"));
             }
             catch { return null; }
         }
 
         private static string ContentListAddress(string token, int offset)
         {
-            return "https://areena.api.yle.fi/v1/ui/content/list?token=" + token + "&offset=" + offset + "&limit=100&app_id=areena-web-items&app_key=wlTs5D9OjIdeS9krPzRQR4I1PYVzoazN&client=yle-areena-web&language=fi&v=10";
+            return "https://areena.api.yle.fi/v1/ui/content/list?token=" + token + "&offset=" + offset + "&limit=100&app_id=areena-web-items&app_key=APP_KEY&client=yle-areena-web&language=fi&v=10";
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace FlickFetch
         public static JToken GetPodcastEpisodesToken(string episodesAddress, int offset)
         {
             string address = Regex.Replace(episodesAddress, @"&(offset|limit)=\d*", "");
-            return JToken.Parse(GetSourceCode(address + "&offset=" + offset + "&limit=100&app_id=areena-web-items&app_key=wlTs5D9OjIdeS9krPzRQR4I1PYVzoazN"));
+            return JToken.Parse(GetSourceCode(address + "&offset=" + offset + "&limit=100&app_id=areena-web-items&app_key=APP_KEY"));
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace FlickFetch
         /// </summary>
         public static JToken GetSearch(string search, string language, int hitCount)
         {
-            return JToken.Parse(GetSourceCode("https://yle-fi-search.api.yle.fi/v1/search?app_id=hakuylefi_v2_prod&app_key=4c1422b466ee676e03c4ba9866c0921f&language=" + language + "&limit=" + hitCount + "&offset=0&query=" + Uri.EscapeDataString(search.Trim()) + "&service=areena"));
+            return JToken.Parse(GetSourceCode("https://yle-fi-search.api.yle.fi/v1/search?app_id=hakuylefi_v2_prod&app_key=APP_KEY&language=" + language + "&limit=" + hitCount + "&offset=0&query=" + Uri.EscapeDataString(search.Trim()) + "&service=areena"));
         }
 
         /// <summary>
