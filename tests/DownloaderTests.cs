@@ -19,7 +19,7 @@ using Xunit;
 /// </summary>
 public class DownloaderTests : IDisposable
 {
-    private static readonly string Bin = Path.Combine(Tests.StandIn.Root, "bin");
+    private static readonly string Bin = FindBin();
     private readonly string folder = Path.Combine(Path.GetTempPath(), "dltest_" + Guid.NewGuid().ToString("N"));
     private readonly string cfg;
     private HttpListener server;
@@ -51,6 +51,13 @@ public class DownloaderTests : IDisposable
     {
         server?.Close();
         try { Directory.Delete(folder, true); } catch { }
+    }
+
+    private static string FindBin()
+    {
+        string dir = Path.GetDirectoryName(new Uri(typeof(DownloaderTests).Assembly.CodeBase).LocalPath);
+        while (!File.Exists(Path.Combine(dir, "Directory.Build.props"))) { dir = Path.GetDirectoryName(dir); }
+        return Path.Combine(dir, "bin");
     }
 
     private void Set(string key, string value)

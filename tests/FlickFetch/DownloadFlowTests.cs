@@ -10,7 +10,6 @@ using System.Threading;
 using System.Windows.Forms;
 using flickfetch::FlickFetch;
 using Xunit;
-using static Tests.FlickFetch.Forms;
 
 namespace Tests.FlickFetch
 {
@@ -36,6 +35,24 @@ namespace Tests.FlickFetch
         }
         private string Videos => Path.Combine(dir, "videos");
         private string Db => Path.Combine(dir, "database.txt");
+
+        private static void RunSta(Action action)
+        {
+            Exception error = null;
+            // The windows a test opens (the log window of Shown) go with its thread, so the next
+            // test's Log calls do not wait on a thread that has ended.
+            var thread = new Thread(() =>
+            {
+                try { action(); } catch (Exception e) { error = e; }
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    form.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
 
         private static object Get(object o, string name) => o.GetType().GetField(name, All).GetValue(o);
         private static void Set(object o, string name, object value) => o.GetType().GetField(name, All).SetValue(o, value);

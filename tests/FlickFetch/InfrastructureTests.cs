@@ -9,7 +9,6 @@ using flickfetch::FlickFetch;
 using Xunit;
 using FlickFetchLog = flickfetch::FlickFetch.Log;
 using Timer = System.Windows.Forms.Timer;
-using static Tests.FlickFetch.Forms;
 
 namespace System.Runtime.CompilerServices
 {
@@ -40,6 +39,18 @@ namespace Tests.FlickFetch
 
     public class InfrastructureTests
     {
+        // Windows Forms wants a single-threaded apartment; failures are carried back to the test.
+        private static void RunSta(Action action)
+        {
+            Exception error = null;
+            var thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
         private static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);

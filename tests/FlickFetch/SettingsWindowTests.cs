@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using flickfetch::FlickFetch;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
-using static Tests.FlickFetch.Forms;
 
 namespace Tests.FlickFetch
 {
@@ -20,6 +19,33 @@ namespace Tests.FlickFetch
     /// </summary>
     public class SettingsWindowTests
     {
+        private static void RunSta(Action action)
+        {
+            Exception error = null;
+            var thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            // A window left open would stop the test run, so a test that hangs fails.
+            if (!thread.Join(TimeSpan.FromSeconds(120)))
+                throw new TimeoutException();
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
+        private static FieldInfo FieldOf(Type type, string name)
+        {
+            for (; type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return field;
+            }
+            throw new MissingFieldException(name);
+        }
+
+        private static T F<T>(object o, string name) => (T)FieldOf(o.GetType(), name).GetValue(o);
+
         private static object Call(object o, string name, params object[] args) =>
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
 

@@ -10,7 +10,6 @@ using flickfetch::FlickFetch;
 using Xunit;
 using FfLog = flickfetch::FlickFetch.Log;
 using Timer = System.Windows.Forms.Timer;
-using static Tests.FlickFetch.Forms;
 
 namespace Tests.FlickFetch
 {
@@ -25,6 +24,31 @@ namespace Tests.FlickFetch
     {
         private const string Series = "https://areena.yle.fi/1-4100001";
         private const string Karhu = "https://areena.yle.fi/1-4100011 | Metsän väki - Kausi 01 - Karhu | 05.03.2024 20:00:00";
+
+        private static void RunSta(Action action)
+        {
+            Exception error = null;
+            var thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(TimeSpan.FromSeconds(120)))
+                throw new TimeoutException();
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
+        private static FieldInfo FieldOf(Type type, string name)
+        {
+            for (; type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return field;
+            }
+            throw new MissingFieldException(name);
+        }
+
+        private static T F<T>(object o, string name) => (T)FieldOf(o.GetType(), name).GetValue(o);
 
         private static void Click(object form, string button) => F<Button>(form, button).PerformClick();
 
