@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using flickfetch::FlickFetch;
@@ -98,17 +97,6 @@ namespace Tests.FlickFetch
                 Application.DoEvents();
         }
 
-        /// <summary>What download.exe sends the main window (WM_COPYDATA), handed to its WndProc.</summary>
-        private static void Deliver(FormMain main, string text)
-        {
-            var data = new MessageHelper.COPYDATASTRUCT { dwData = (IntPtr)100, lpData = text, cbData = text.Length + 1 };
-            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(data));
-            Marshal.StructureToPtr(data, ptr, false);
-            var m = Message.Create(main.Handle, 0x4A, IntPtr.Zero, ptr);
-            typeof(FormMain).GetMethod("WndProc", All).Invoke(main, new object[] { m });
-            Marshal.FreeHGlobal(ptr);
-        }
-
         // Jobs 1 and 2: an address typed in and Download pressed gives a queue row, download.exe runs
         // the tool on the manifest, the file is named by the template and the database line written.
         [Theory]
@@ -134,19 +122,20 @@ namespace Tests.FlickFetch
         }
 
         // Job 3: queued rows are saved to autosave.lst at close and loaded at the next start; the
-        // downloader's messages finish a row and start the next one.
+        // reports download.exe sends through the Win32 stand-in finish a row and start the next one.
         [Fact]
         public void QueueIsSavedAtCloseLoadedAtStartAndRunByTheDownloadersMessages()
         {
+            const string Second = "https://areena.yle.fi/1-4100012";
             RunSta(() =>
             {
                 using (FormMain main = NewMain("<setting key=\"RunQueue\">False</setting>"))
                 {
                     main.Show();
-                    Call(main, "LoadBatch", "list", new List<string> { "https://areena.yle.fi/1-4100012", "unknown-address" });
+                    Call(main, "LoadBatch", "list", new List<string> { TvEpisode, Second });
                     main.Close();
                 }
-                Assert.Equal(new[] { "1|https://areena.yle.fi/1-4100012|...|Queued|||", "2|unknown-address|...|Queued|||" },
+                Assert.Equal(new[] { "1|" + TvEpisode + "|...|Queued|||", "2|" + Second + "|...|Queued|||" },
                     File.ReadAllLines(Path.Combine(dir, "autosave.lst")));
 
                 using (FormMain main = NewMain())
@@ -154,14 +143,12 @@ namespace Tests.FlickFetch
                     main.Show();
                     Application.DoEvents();
                     Assert.Equal(2, Queue(main).Items.Count);
-                    Queue(main).Items[0].SubItems[3].Text = "Connecting...";
                     Set(main, "runQueue", true);
-                    Deliver(main, "progress|https://areena.yle.fi/1-4100012|file|77|Ready|00:00:03|1 MB");
-                    Assert.Equal("unknown-address", Queue(main).Items.Cast<ListViewItem>().Single().SubItems[1].Text);
-                    Deliver(main, "ready||||||");
-                    Assert.Equal("Searching...", Queue(main).Items[0].SubItems[3].Text);
-                    PumpUntil(() => !((Thread)Get(main, "download")).IsAlive, 30);
-                    Assert.Equal("Failed", Queue(main).Items[0].SubItems[3].Text);
+                    Call(main, "downloadNext");
+                    PumpUntil(() => Queue(main).Items.Count == 1, 90);
+                    Assert.Equal(Second, Queue(main).Items[0].SubItems[1].Text);
+                    PumpUntil(() => Queue(main).Items.Count == 0, 90);
+                    Assert.Empty(Queue(main).Items);
                     main.Close();
                 }
             });

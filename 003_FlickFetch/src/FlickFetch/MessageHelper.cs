@@ -5,7 +5,7 @@ namespace FlickFetch
 {
     /// <summary>
     /// Sends a string to another program's window as WM_COPYDATA. Under Mono the call reaches the
-    /// Win32 stand-in and nothing is delivered.
+    /// Win32 stand-in, which delivers it through the X server.
     /// </summary>
     public class MessageHelper
     {

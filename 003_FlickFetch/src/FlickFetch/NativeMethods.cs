@@ -5,7 +5,7 @@ namespace FlickFetch
 {
     /// <summary>
     /// Window messages that flickfetch.exe and download.exe broadcast to each other. Under Mono the
-    /// calls reach the Win32 stand-in and nothing is delivered.
+    /// calls reach the Win32 stand-in, which delivers them through the X server.
     /// </summary>
     internal class NativeMethods
     {

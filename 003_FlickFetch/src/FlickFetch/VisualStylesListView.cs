@@ -25,7 +25,9 @@ namespace FlickFetch
     }
 
     /// <summary>
-    /// List view that keeps controls (the queue's progress bars) over the cells they belong to.
+    /// List view that keeps controls (the queue's progress bars) over the cells they belong to. A
+    /// control goes with the row it was added to (its item), so it follows the row when the list is
+    /// sorted and is removed when the row is gone.
     /// </summary>
     public class VisualStylesListViewEx : ListView
     {
@@ -33,15 +35,28 @@ namespace FlickFetch
         {
             public Control Control;
             public int Column;
-            public int Row;
+            public ListViewItem Item;
         }
 
         private const int WM_PAINT = 0x000F;
         private List<EmbeddedControl> embeddedControls = new List<EmbeddedControl>();
 
+        // Between BeginUpdate and EndUpdate Mono keeps the items' old Index and Bounds while the
+        // collection is already in its new order, so a row number (an Index the caller read) is
+        // looked up by Index, and the controls are placed by the repaint after EndUpdate.
+        private ListViewItem ItemAt(int row)
+        {
+            foreach (ListViewItem item in Items)
+            {
+                if (item.Index == row)
+                    return item;
+            }
+            return null;
+        }
+
         public void AddEmbeddedControl(Control control, int column, int row)
         {
-            embeddedControls.Add(new EmbeddedControl { Control = control, Column = column, Row = row });
+            embeddedControls.Add(new EmbeddedControl { Control = control, Column = column, Item = ItemAt(row) });
             Controls.Add(control);
             PlaceEmbeddedControls();
         }
@@ -50,7 +65,7 @@ namespace FlickFetch
         {
             foreach (EmbeddedControl ec in embeddedControls)
             {
-                if (ec.Column == column && ec.Row == row)
+                if (ec.Column == column && ec.Item != null && ec.Item.ListView == this && ec.Item.Index == row)
                     return ec.Control;
             }
             return null;
@@ -64,11 +79,21 @@ namespace FlickFetch
 
         private void PlaceEmbeddedControls()
         {
-            foreach (EmbeddedControl ec in embeddedControls)
+            for (int i = 0; i < Items.Count; i++)
             {
-                if (ec.Row >= Items.Count || ec.Column >= Columns.Count)
+                if (Items[i].Index != i)
+                    return;
+            }
+            foreach (EmbeddedControl ec in embeddedControls.ToArray())
+            {
+                if (ec.Item == null || ec.Item.ListView != this)
+                {
+                    RemoveEmbeddedControl(ec.Control);
                     continue;
-                Rectangle bounds = Items[ec.Row].SubItems[ec.Column].Bounds;
+                }
+                if (ec.Column >= Columns.Count)
+                    continue;
+                Rectangle bounds = ec.Item.SubItems[ec.Column].Bounds;
                 if (ec.Column == 0)
                     bounds.Width = Columns[0].Width;
                 if (ec.Control.Bounds != bounds)
