@@ -113,6 +113,25 @@ namespace Tests.FlickFetch
             });
         }
 
+        // Cancel on the first-start window ends Program.Main quietly; the window's values stay.
+        [Fact]
+        public void CancelOnFirstStartEndsTheProgram()
+        {
+            string cfg = Path.Combine(TempDir(), "settings.cfg");
+            RunSta(() =>
+            {
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) => Application.OpenForms.OfType<FormFirstStart>().FirstOrDefault(f => f.Visible)?.CancelButton.PerformClick();
+                timer.Start();
+                typeof(FormMain).Assembly.GetType("FlickFetch.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { new[] { "--cfg", cfg } });
+                timer.Dispose();
+            });
+            var settings = new Settings { CfgFile = cfg };
+            settings.OpenSettings();
+            Assert.Equal("False", settings.GetSetting("CheckUpdates"));
+        }
+
         [Fact]
         public void LogHandsOnToTheOpenLogWindow()
         {

@@ -44,7 +44,12 @@ namespace FlickFetch
                     }
                 }
 
-                Application.Run(new FormMain(args));
+                // Cancel on the first-start window closes the form in its constructor.
+                FormMain form = new FormMain(args);
+                if (!form.IsDisposed)
+                {
+                    Application.Run(form);
+                }
             }
 
         }
