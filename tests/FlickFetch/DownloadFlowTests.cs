@@ -201,6 +201,25 @@ namespace Tests.FlickFetch
             });
         }
 
+        // Before any download there is no database file: it reads as an empty database.
+        [Fact]
+        public void DatabaseMenuWorksWithoutADatabaseFile()
+        {
+            RunSta(() =>
+            {
+                using (FormMain main = NewMain())
+                {
+                    ((TextBox)Get(main, "txtAddress")).Text = TvEpisode;
+                    Call(main, "menuDownloadUnmark_Click", null, EventArgs.Empty);
+                    Assert.False(File.Exists(Db));
+                    Call(main, "menuDownloadCheck_Click", null, EventArgs.Empty);
+                    Assert.Contains("Episode not downloaded", ((RichTextBox)Get(main, "txtInfo")).Text);
+                    Call(main, "menuDownloadMark_Click", null, EventArgs.Empty);
+                    Assert.Contains(TvEpisode + " | Metsän väki - Kausi 01 - Jakso 01 - Karhu | ", File.ReadAllText(Db));
+                }
+            });
+        }
+
         // An address already in the database: the setting (single, list, or --exist) decides.
         [Theory]
         [InlineData(false, "", false, true)]

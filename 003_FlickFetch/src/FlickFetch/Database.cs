@@ -18,8 +18,7 @@ namespace FlickFetch
         public Database(string file)
         {
             this.file = file;
-            // The file must already exist, or construction throws.
-            database = File.ReadAllLines(file).ToList<string>();
+            database = File.Exists(file) ? File.ReadAllLines(file).ToList<string>() : new List<string>();
         }
 
         public string GetName(string address)
