@@ -433,6 +433,13 @@ namespace FlickFetch
             catch (Exception ex)
             {
                 Log.AddError(ex.Message, ex.StackTrace);
+                // Mono's WebClient turns an abort of this thread (Remove or Abort while the
+                // subtitles are fetched) into a WebException; the abort goes on, so the row's
+                // download is not started.
+                if ((Thread.CurrentThread.ThreadState & System.Threading.ThreadState.AbortRequested) != 0)
+                {
+                    Thread.CurrentThread.Abort();
+                }
             }
         }
 
