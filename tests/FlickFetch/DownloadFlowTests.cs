@@ -179,6 +179,32 @@ namespace Tests.FlickFetch
             });
         }
 
+        // The queue's progress bars go with their rows: a sort moves the red "Failed" bar with its
+        // row, and clearing the rows takes the bars away.
+        [Fact]
+        public void ProgressBarsFollowTheirRows()
+        {
+            Directory.CreateDirectory(dir);
+            File.WriteAllLines(Path.Combine(dir, "autosave.lst"), new[] { "1|c|Zeta|Failed|||", "2|a|Alpha|Queued|||", "3|b|Beta|Queued|||" });
+            RunSta(() =>
+            {
+                using (FormMain main = NewMain("<setting key=\"RunQueue\">False</setting>"))
+                {
+                    main.Show();
+                    Application.DoEvents();
+                    Call(main, "lstList_ColumnClick", null, new ColumnClickEventArgs(2));
+                    ListViewItem failed = Queue(main).Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == "Zeta");
+                    Control bar = Queue(main).Controls.OfType<NewProgressBar>().Single();
+                    PumpUntil(() => bar.Visible && bar.Bounds == failed.SubItems[3].Bounds, 5);
+                    Assert.Equal(new[] { 2, failed.SubItems[3].Bounds.Top }, new[] { failed.Index, bar.Top });
+                    Assert.True(bar.Visible);
+                    Queue(main).Items.Clear();
+                    PumpUntil(() => !Queue(main).Controls.OfType<NewProgressBar>().Any(), 5);
+                    Assert.Empty(Queue(main).Controls.OfType<NewProgressBar>());
+                }
+            });
+        }
+
         // Job 4: the Database quick menu marks, checks and unmarks the address in the box.
         [Fact]
         public void DatabaseMenuMarksChecksAndUnmarks()
