@@ -348,6 +348,19 @@ public class DownloaderTests : IDisposable
         }
     }
 
+    [Fact]
+    public void RtmpdumpDurationAndPositionAreReadAsSeconds()
+    {
+        using (var w = new Window(new[] { "--cfg", cfg, "--arg", "" }))
+        {
+            SetField(w.Form, "downloadingSubtitles", false);
+            w.Call("addLine", "INFO:   duration              200.50");
+            w.Call("addLine", "1234.567 kB / 50.25 sec (25.0%)");
+            Assert.Equal(TimeSpan.FromSeconds(200), w.Get(f => Field(f, "totalTime")));
+            Assert.Equal(TimeSpan.FromSeconds(50.25), w.Get(f => Field(f, "currentTime")));
+        }
+    }
+
     [Theory]
     [InlineData("bringtofront")]
     [InlineData("min")]

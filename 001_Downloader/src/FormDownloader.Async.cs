@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -258,7 +259,7 @@ namespace Downloader {
             if (m.Msg == 0x20A) {
                 // LParam carries the screen position, with x in the low word and y in the high
                 // word.
-                IntPtr hControlUnderMouse = WindowFromPoint(new System.Drawing.Point(m.LParam.ToInt32() & 0xFFFF, m.LParam.ToInt32() >> 16));
+                IntPtr hControlUnderMouse = WindowFromPoint(new System.Drawing.Point(unchecked((short)(m.LParam.ToInt64() & 0xFFFF)), unchecked((short)((m.LParam.ToInt64() >> 16) & 0xFFFF))));
                 if (hControlUnderMouse != IntPtr.Zero && hControlUnderMouse != m.HWnd && Control.FromHandle(hControlUnderMouse) != null) {
                     SendMessage(hControlUnderMouse, m.Msg, m.WParam, m.LParam);
                     return true;
@@ -378,8 +379,8 @@ namespace Downloader {
             }
             if (line.Contains("INFO:") && line.Contains("duration") && !argScheduler) { // get duration
                 Regex myRegex1 = new Regex(@"(duration)(.*?)(\z)");
-                string durTemp = myRegex1.Match(line).Groups[2].Value.Trim().Replace(".", ",");
-                duration = ((int)Convert.ToDouble(durTemp)).ToString();
+                string durTemp = myRegex1.Match(line).Groups[2].Value.Trim().Replace(",", ".");
+                duration = ((int)Convert.ToDouble(durTemp, CultureInfo.InvariantCulture)).ToString();
                 totalTime = TimeSpan.FromSeconds(Convert.ToInt32(duration));
             }
             if (line.Contains("Segment") && line.Contains("downloaded, size:") && line.Contains("bytes. Total file size:") && !runInProgress) { // yle live
@@ -732,8 +733,8 @@ namespace Downloader {
             // The seconds after " / " are taken as the current position. For example, "1234.567 kB
             // / 45.67 sec" gives 45.67 s. They count toward progress only when a total duration is
             // known.
-            string rtmpkbtotal = line.Substring(x2, y2 - x2).Trim().Replace(".", ",");
-            currentTime = TimeSpan.FromSeconds(Convert.ToDouble(rtmpkbtotal));
+            string rtmpkbtotal = line.Substring(x2, y2 - x2).Trim().Replace(",", ".");
+            currentTime = TimeSpan.FromSeconds(Convert.ToDouble(rtmpkbtotal, CultureInfo.InvariantCulture));
             if (totalTime != TimeSpan.Zero) {
                 percent = Convert.ToString((int)(currentTime.TotalSeconds * 100 / totalTime.TotalSeconds));
                 dPercent = currentTime.TotalSeconds * 100 / totalTime.TotalSeconds;
