@@ -1088,6 +1088,7 @@ namespace Downloader {
             activityCount = 0;
             activity = false;
             timeoutHappened = false;
+            messageSent = false;
             lastactivity = DateTime.Now;
 
             timerProgress.Start();
@@ -1225,7 +1226,7 @@ namespace Downloader {
                     File.AppendAllText(logname, DateTime.Now.ToString("dd\\.MM\\.yyyy HH\\:mm\\:ss") + " " + text + " (" + Path.GetFileName(argFilename) + ")" + Environment.NewLine, Encoding.UTF8);
                 }
                 catch (Exception ex) {
-                    debugLog("handle", "Error saving log file: " + ex.Message);
+                    Debug.WriteLine("Error saving log file: " + ex.Message);
                 }
             }
         }
