@@ -196,17 +196,19 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void Force_FetchesMissingFiles_WithDownloadersTheirListToo(bool downloaders)
+        [InlineData(false, "download.exe")]
+        [InlineData(true, "download.exe")]
+        // without flickfetch.exe there is no installed version to compare
+        [InlineData(false, "flickfetch.exe")]
+        public void Force_FetchesMissingFiles_WithDownloadersTheirListToo(bool downloaders, string missing)
         {
-            File.Delete(Path.Combine(install, "download.exe"));
+            File.Delete(Path.Combine(install, missing));
             File.Delete(Path.Combine(install, "ffmpeg.exe"));
             using (StandIn.With("APPSERVER_RELEASE=" + release))
             {
                 FormUpdater form = Start(downloaders ? new[] { "en", "force", "downloaders" } : new[] { "en", "force" });
                 Until(form, "labelName", "Missing files retrieved");
-                Assert.Equal(Md5(release, "download.exe"), Md5(install, "download.exe"));
+                Assert.Equal(Md5(release, missing), Md5(install, missing));
                 Assert.Equal(downloaders, File.Exists(Path.Combine(install, "ffmpeg.exe")));
                 if (downloaders) Assert.Equal(Md5(release, "ffmpeg.exe"), Md5(install, "ffmpeg.exe"));
                 Close(form);

@@ -241,7 +241,7 @@ namespace Updater {
 
         public bool PreFilterMessage(ref Message m) {
             if (m.Msg == 522) {
-                IntPtr hWnd = WindowFromPoint(new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16));
+                IntPtr hWnd = WindowFromPoint(new Point((short)(m.LParam.ToInt64() & 0xffff), (short)((m.LParam.ToInt64() >> 16) & 0xffff)));
                 if (hWnd != IntPtr.Zero && hWnd != m.HWnd && Control.FromHandle(hWnd) != null) {
                     SendMessage(hWnd, m.Msg, m.WParam, m.LParam);
                     return true;
@@ -676,14 +676,14 @@ namespace Updater {
                             }
                         }
                         bool newavail = false;
-                        if ((Convert.ToInt32(currentVerFF.Replace(".", "")) < Convert.ToInt32(newVerFF.Replace(".", ""))) && totalsize > 0) {
+                        if ((currentVerFF == null || Convert.ToInt32(currentVerFF.Replace(".", "")) < Convert.ToInt32(newVerFF.Replace(".", ""))) && totalsize > 0) {
                             newavail = true;
-                            enableUpdate();
+                            enableUpdateAsync();
                         }
                         if (debug) updateHistory = "+ + + + + debug-mode + + + + +" + Environment.NewLine + Environment.NewLine + updateHistory;
                         if (!force) { 
                             if (newavail) {
-                                setLabelColor(Color.SteelBlue);
+                                setLabelColorAsync(Color.SteelBlue);
                                 setLabelAsync("New version available! (v" + newVerFF + ")", "Uusi versio saatavilla! (v" + newVerFF + ")");
                             } else {
                                 setLabelAsync("No new updates available", "Ei uusia päivityksiä saatavilla");
@@ -831,6 +831,9 @@ namespace Updater {
                 if (r) foreach (string fileName in files) {
                     deleteOld(fileName);
                 }
+                if (!r) error = true;
+            }
+            if (!error) {
                 if (!force) {
                     appendProgress("\r\nAll files downloaded. FlickFetch is now updated to new version.", "\r\nKaikki tiedostot ladattu. FlickFetch on nyt päivitetty uuteen versioon.");
                     setTopic("Update completed", "Päivitys valmis");
