@@ -121,6 +121,14 @@ namespace Tests.FlickFetch
             Assert.Equal("NoLink", Assert.Throws<Exception>(() => Areena.Fetch(Areena1 + "1-9999999", null, 0, false, false)).Message);
         }
 
+        [Fact]
+        public void KalturaEpisodeWithoutAFlavourOfTheHeightUsesThePreviewManifestsVariant()
+        {
+            Dictionary<string, string> info = Areena.Fetch(Areena1 + "1-4100011", new Dictionary<int, int>(), 5000, false, true);
+            Assert.Equal(new[] { "", "4" }, new[] { FlavourOf(info["ManifestM3U8"]), info["VideoIndex"] });
+            Assert.StartsWith("360P 800 kbps (id: 1_4100011_f0)", info["KalturaFlavors"]);
+        }
+
         [Theory]
         // the highest bitrate within the height's limit
         [InlineData(720, 3000, 720, null, "1_4100011_f2")]

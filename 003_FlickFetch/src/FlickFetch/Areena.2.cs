@@ -154,9 +154,10 @@ namespace FlickFetch
                     manifestUrl = string.Format("https://cdnapisec.kaltura.com/p/PARTNER_ID/sp/PARTNER_ID00/playManifest/entryId/{0}/flavorIds/{1}/format/url/protocol/https/a.m3u8?referrer=aHR0cHM6Ly9hcmVlbmEueWxlLmZp&playSessionId=87b5cd92-9f9e-d706-c36d-9f9c8c101109&clientTag=html5:v2.63.3&uiConfId=UI_CONF_ID", entryId, selectedFlavorId);
 
                 // The "|" separator is what Fetch splits on. flavorText lines hold no "|", so the
-                // first "|" marks the boundary.
-                if (selectedFlavorId != "" && flavorText != "")
-                    return flavorText + "|" + manifestUrl;
+                // first "|" marks the boundary. With no flavor chosen the manifest part is left
+                // empty, so Fetch keeps the flavor list and falls back to the preview manifest.
+                if (flavorText != "")
+                    return flavorText + "|" + (string.IsNullOrEmpty(selectedFlavorId) ? "" : manifestUrl);
 
                 return "";
             }
@@ -867,10 +868,10 @@ namespace FlickFetch
                     bool badFilter = false;
 
                     // mediatype is null when the item has no creativetype. With a TV or radio
-                    // filter active, StartsWith then throws, and the whole search returns empty.
-                    if (mediaFilter == "video" && !mediatype.StartsWith("TV"))
+                    // filter active, such an item is filtered out.
+                    if (mediaFilter == "video" && (mediatype == null || !mediatype.StartsWith("TV")))
                         badFilter = true;
-                    if (mediaFilter == "audio" && !mediatype.StartsWith("Radio"))
+                    if (mediaFilter == "audio" && (mediatype == null || !mediatype.StartsWith("Radio")))
                         badFilter = true;
 
                     // ------
