@@ -212,7 +212,7 @@ namespace FlickFetch
 
                             // --------------------------------
 
-                            if (Id != "" & filter == true && !episodeList.ContainsKey(Id)) episodeList.Add(Id, info);
+                            if (!string.IsNullOrEmpty(Id) & filter == true && !episodeList.ContainsKey(Id)) episodeList.Add(Id, info);
                         }
                     }
                 }
@@ -336,7 +336,7 @@ namespace FlickFetch
 
                         // --------------------------------
 
-                        if (Id != "" & filter == true && !episodeList.ContainsKey(Id)) episodeList.Add(Id, info);
+                        if (!string.IsNullOrEmpty(Id) & filter == true && !episodeList.ContainsKey(Id)) episodeList.Add(Id, info);
                     }
                 }
             }
@@ -463,7 +463,7 @@ namespace FlickFetch
 
                     // --------------------------------
 
-                    if (Id != "" & filter == true && !episodeList.ContainsKey(Id)) episodeList.Add(Id, info);
+                    if (!string.IsNullOrEmpty(Id) & filter == true && !episodeList.ContainsKey(Id)) episodeList.Add(Id, info);
                 }
             }
 
@@ -618,7 +618,7 @@ namespace FlickFetch
 
                 // --------------------------------
 
-                if (Id != "" && !episodes.ContainsKey(Id)) episodes.Add(Id, info);
+                if (!string.IsNullOrEmpty(Id) && !episodes.ContainsKey(Id)) episodes.Add(Id, info);
             }
 
             return episodes;
