@@ -235,11 +235,14 @@ namespace FlickFetch
                         // "areena.yle.fi/1-" form before the main address is taken.
                         txtAddress.Text = txtAddress.Text.Replace("areena-v3.yle.fi/tv/", "areena.yle.fi/1-");
                         txtAddress.Text = txtAddress.Text.Replace("areena-v3.yle.fi/radio/", "areena.yle.fi/1-");
-                        txtAddress.Text = Areena.GetMainAddress(txtAddress.Text);
+                        // The "?q=" quality suffix is kept after the main address.
+                        string quality = Regex.Match(txtAddress.Text, "(.*)(\\?q=.+)").Groups[2].Value;
+                        string mainAddress = Areena.GetMainAddress(Regex.Replace(txtAddress.Text, @"(\?q=)(.+)", ""));
+                        txtAddress.Text = mainAddress + quality;
 
                         // A reply without a "Program" key throws; the catch logs it and the name
                         // is reported as not found.
-                        Dictionary<string, string> output = Areena.Fetch(txtAddress.Text, null, 0, true, false);
+                        Dictionary<string, string> output = Areena.Fetch(mainAddress, null, 0, true, false);
                         if (txtProgram.Text == "")
                         {
                             txtProgram.Text = "Areena - " + output["Program"];
