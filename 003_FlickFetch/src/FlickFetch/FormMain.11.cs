@@ -165,7 +165,7 @@ namespace FlickFetch
                     folder = folder.Substring(0, 248);
                 }
 
-                string fileDir = Path.GetDirectoryName(folder);
+                string fileDir = Path.GetDirectoryName(folder) ?? "";
                 if (setFolder != "")
                 {
                     fileDir = Path.Combine(setFolder, fileDir);
