@@ -108,7 +108,7 @@ namespace FlickFetch {
             // 0x20a is WM_MOUSEWHEEL. LParam holds screen coordinates: low word X, high word Y,
             // both signed 16-bit so multi-monitor negatives survive the casts.
             if (m.Msg == 0x20a) {
-                IntPtr hControl = WindowFromPoint(new Point((short)(m.LParam.ToInt32() & 0xffff), m.LParam.ToInt32() >> 16));
+                IntPtr hControl = WindowFromPoint(new Point((short)(unchecked((int)m.LParam.ToInt64()) & 0xffff), unchecked((int)m.LParam.ToInt64()) >> 16));
                 
                 // Only forward to a different window that belongs to this process's WinForms
                 // controls; returning true swallows the original message so it is not handled
