@@ -189,6 +189,17 @@ namespace Tests.FlickFetch
         }
 
         [Fact]
+        public void CustomResolutionOfAListedHeightKeepsItsBitrateAndTheLaterSettings()
+        {
+            string cfg = Cfg("AreenaQualityResolutionCustom", "720", "AreenaQualityBitrateCustom", "4000", "UseAreenaBatch", "True");
+            WithSettings(cfg, (main, form) =>
+            {
+                Assert.Equal(4000, F<Dictionary<int, int>>(main, "areenaQuality")[720]);
+                Assert.True(F<bool>(main, "setUseAreenaTVBatch"));
+            });
+        }
+
+        [Fact]
         public void ListsAreEditedAndSaved()
         {
             // Global hotkeys cannot be registered here, and the main window would say so.

@@ -544,15 +544,14 @@ namespace FlickFetch
             setAreenaTVQualityResolution360Checked = settings.GetSetting("AreenaQualityResolution360Checked", "bool", "false");
             
             // Resolution maps to bitrate. The custom resolution is added first as a key, so if it
-            // equals 1080, 720, 576, 480 or 360, the later Add for that number throws because the
-            // key already exists.
+            // equals 1080, 720, 576, 480 or 360, the custom bitrate is kept for that number.
             areenaQuality.Clear();
             areenaQuality.Add(setAreenaTVQualityResolutionCustom,setAreenaTVQualityBitrateCustom);
-            areenaQuality.Add(1080,setAreenaTVQualityBitrate1080);
-            areenaQuality.Add(720,setAreenaTVQualityBitrate720);
-            areenaQuality.Add(576,setAreenaTVQualityBitrate576);
-            areenaQuality.Add(480,setAreenaTVQualityBitrate480);
-            areenaQuality.Add(360,setAreenaTVQualityBitrate360);
+            if (!areenaQuality.ContainsKey(1080)) areenaQuality.Add(1080,setAreenaTVQualityBitrate1080);
+            if (!areenaQuality.ContainsKey(720)) areenaQuality.Add(720,setAreenaTVQualityBitrate720);
+            if (!areenaQuality.ContainsKey(576)) areenaQuality.Add(576,setAreenaTVQualityBitrate576);
+            if (!areenaQuality.ContainsKey(480)) areenaQuality.Add(480,setAreenaTVQualityBitrate480);
+            if (!areenaQuality.ContainsKey(360)) areenaQuality.Add(360,setAreenaTVQualityBitrate360);
             
             // The first checked option in the order custom, 1080, 720, 576, 480, 360 wins. If none
             // is checked, areenaQualitySelected keeps its earlier value.
