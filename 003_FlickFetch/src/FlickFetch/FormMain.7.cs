@@ -273,7 +273,7 @@ namespace FlickFetch
 				{
 					string searches = Regex.Match(address, @"(.*)(\?q=.+)").Groups[2].Value;
 					string search = Regex.Replace(address, @"(\?q=)(.+)", "");
-					ids = Ruutu.GetSearch(address);
+					ids = Ruutu.GetSearch(search);
 					if(ids != null && ids.Count > 0)
 					{
 						foreach (string s2 in new List<string>(ids.Keys))
@@ -721,7 +721,6 @@ namespace FlickFetch
 			if(handleOld != handleCur)
 			{
 				debugLog("handle", "Mainwindow handle changed: " + handleOld + " -> " + handleCur);
-				handleOld = handleCur;
 				bool oldSetting = disableClipboard;
 				// SetClipboardViewer sends the clipboard-change message to the window straight
 				// away. Disabling monitoring here keeps the re-registration from being read as a
@@ -729,6 +728,7 @@ namespace FlickFetch
 				disableClipboard = true;
 				// recreate clipboard chain to the new window
 				ChangeClipboardChain((IntPtr)Convert.ToInt32(handleOld),clipboardViewerNext);
+				handleOld = handleCur;
 				clipboardViewerNext = SetClipboardViewer((IntPtr)Convert.ToInt32(handleCur));
 				disableClipboard = oldSetting;
 				
