@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -595,7 +596,7 @@ namespace FlickFetch
 
         /// <summary>
         /// The separators are escaped so the current culture cannot replace them. The result is
-        /// always day.month.year and 24-hour time, and SetFilter reads it back with TryParse.
+        /// always day.month.year and 24-hour time, and SetFilter reads it back with TryParseExact.
         /// </summary>
         private string GetDate()
         {
@@ -1122,59 +1123,76 @@ namespace FlickFetch
         /// </summary>
         private void previewCheck(int index, string addressField)
         {
-            Dictionary<string, string> episodes;
-            if (addressField.Contains("yle.fi"))
+            try
             {
-                previewAreena = true;
-                string quality = Regex.Match(addressField, "(.*)(\\?q=.+)").Groups[2].Value;
-                episodes = Areena.GetIds(addressField);
-                foreach (string key in new List<string>(episodes.Keys))
+                Dictionary<string, string> episodes;
+                if (addressField.Contains("yle.fi"))
                 {
-                    string value = episodes[key];
-                    episodes.Remove(key);
-                    episodes.Add(key + quality, value);
+                    previewAreena = true;
+                    string quality = Regex.Match(addressField, "(.*)(\\?q=.+)").Groups[2].Value;
+                    episodes = Areena.GetIds(addressField);
+                    foreach (string key in new List<string>(episodes.Keys))
+                    {
+                        string value = episodes[key];
+                        episodes.Remove(key);
+                        episodes.Add(key + quality, value);
+                    }
+                }
+                else if (addressField.Contains("areena:") || addressField.Contains("areenatv:") || addressField.Contains("areenaradio:")
+                        || addressField.Contains("areenaswe:") || addressField.Contains("areenatvswe:") || addressField.Contains("areenaradioswe:"))
+                {
+                    previewAreena = true;
+                    string quality = Regex.Match(addressField, "(.*)(\\?q=.+)").Groups[2].Value;
+                    episodes = Areena.AreenaSearch(Regex.Replace(addressField, @"(\?q=)(.+)", ""));
+                    foreach (string key in new List<string>(episodes.Keys))
+                    {
+                        string value = episodes[key];
+                        episodes.Remove(key);
+                        episodes.Add(key + quality, value);
+                    }
+                }
+                else if (addressField.Contains("ruutu:"))
+                {
+                    previewRuutu = true;
+                    string quality = Regex.Match(addressField, "(.*)(\\?q=.+)").Groups[2].Value;
+                    addressField = Regex.Replace(addressField, @"(\?q=)(.+)", "");
+                    episodes = Ruutu.GetSearch(addressField);
+                    foreach (string key in new List<string>(episodes.Keys))
+                    {
+                        string value = episodes[key];
+                        episodes.Remove(key);
+                        episodes.Add(key + quality, value);
+                    }
+                }
+                else
+                {
+                    previewRuutu = true;
+                    string quality = Regex.Match(addressField, "(.*)(\\?q=.+)").Groups[2].Value;
+                    episodes = Ruutu.GetAllEpisodes(addressField);
+                    foreach (string key in new List<string>(episodes.Keys))
+                    {
+                        string value = episodes[key];
+                        episodes.Remove(key);
+                        episodes.Add(key + quality, value);
+                    }
+                }
+                timerProgress.Stop();
+                previewContinueAsync(index, episodes);
+            }
+            catch (Exception ex)
+            {
+                Log.AddError(ex.Message, ex.StackTrace);
+                if (!(ex is ThreadAbortException))
+                {
+                    Action action = () =>
+                    {
+                        timerProgress.Stop();
+                        enableAll();
+                        lstPrograms.Items[index].SubItems[COLUMN_NEW].Text = oldValue;
+                    };
+                    Invoke(action);
                 }
             }
-            else if (addressField.Contains("areena:") || addressField.Contains("areenatv:") || addressField.Contains("areenaradio:")
-                    || addressField.Contains("areenaswe:") || addressField.Contains("areenatvswe:") || addressField.Contains("areenaradioswe:"))
-            {
-                previewAreena = true;
-                string quality = Regex.Match(addressField, "(.*)(\\?q=.+)").Groups[2].Value;
-                episodes = Areena.AreenaSearch(Regex.Replace(addressField, @"(\?q=)(.+)", ""));
-                foreach (string key in new List<string>(episodes.Keys))
-                {
-                    string value = episodes[key];
-                    episodes.Remove(key);
-                    episodes.Add(key + quality, value);
-                }
-            }
-            else if (addressField.Contains("ruutu:"))
-            {
-                previewRuutu = true;
-                string quality = Regex.Match(addressField, "(.*)(\\?q=.+)").Groups[2].Value;
-                addressField = Regex.Replace(addressField, @"(\?q=)(.+)", "");
-                episodes = Ruutu.GetSearch(addressField);
-                foreach (string key in new List<string>(episodes.Keys))
-                {
-                    string value = episodes[key];
-                    episodes.Remove(key);
-                    episodes.Add(key + quality, value);
-                }
-            }
-            else
-            {
-                previewRuutu = true;
-                string quality = Regex.Match(addressField, "(.*)(\\?q=.+)").Groups[2].Value;
-                episodes = Ruutu.GetAllEpisodes(addressField);
-                foreach (string key in new List<string>(episodes.Keys))
-                {
-                    string value = episodes[key];
-                    episodes.Remove(key);
-                    episodes.Add(key + quality, value);
-                }
-            }
-            timerProgress.Stop();
-            previewContinueAsync(index, episodes);
         }
 
         /// <summary>
@@ -1243,6 +1261,7 @@ namespace FlickFetch
             {
                 timerProgress.Stop();
                 cancelled = true;
+                markAsDownloaded = false;
                 try
                 {
                     checkThread.Abort();
@@ -1340,7 +1359,7 @@ namespace FlickFetch
                     }
 
                 }
-                else if (e.Button == MouseButtons.Right)
+                else if (e.Button == MouseButtons.Right && !running)
                 {
                     ListViewItem item = lstPrograms.GetItemAt(e.X, e.Y);
                     // Context menu commands act on the row under the pointer through this index.
@@ -1580,14 +1599,14 @@ namespace FlickFetch
                 bool enable = true;
                 DateTime currentTime = DateTime.Now;
                 DateTime lastChecked = DateTime.MinValue;
-                // TryParse uses the current culture and leaves MinValue when the text fails, for
+                // TryParseExact reads the GetDate format and leaves MinValue when the text fails, for
                 // example an empty date on a never-checked row. The age is then huge, so "over X
                 // days" tests hold and "less than Y days" tests do not.
-                DateTime.TryParse(item.SubItems[COLUMN_LAST_CHECKED].Text, out lastChecked);
+                DateTime.TryParseExact(item.SubItems[COLUMN_LAST_CHECKED].Text, @"dd\.MM\.yyyy HH\:mm\:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out lastChecked);
                 DateTime lastFound = DateTime.MinValue;
-                DateTime.TryParse(item.SubItems[COLUMN_LAST_ADDED_EPISODES].Text, out lastFound);
+                DateTime.TryParseExact(item.SubItems[COLUMN_LAST_ADDED_EPISODES].Text, @"dd\.MM\.yyyy HH\:mm\:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out lastFound);
                 DateTime lastModified = DateTime.MinValue;
-                DateTime.TryParse(item.SubItems[COLUMN_LAST_MODIFIED].Text, out lastModified);
+                DateTime.TryParseExact(item.SubItems[COLUMN_LAST_MODIFIED].Text, @"dd\.MM\.yyyy HH\:mm\:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out lastModified);
                 TimeSpan videoLastSpan = currentTime - lastChecked;
                 TimeSpan videoLatSpan = currentTime - lastChecked;
                 TimeSpan foundLastSpan = currentTime - lastFound;
@@ -2329,8 +2348,8 @@ namespace FlickFetch
         /// <summary>
         /// Runs on a worker thread. The "?q=" quality suffix of the stored address is appended to
         /// each episode key and to the returned address, so the quality choice follows each
-        /// download. If a lookup throws, the error is logged and continueList is not invoked. The
-        /// check then does not advance past this row until it is stopped.
+        /// download. If a lookup throws, the error is logged, the row shows "Unknown" and the
+        /// check moves on to the next row.
         /// </summary>
         private void getList_Areena(string address)
         {
@@ -2361,6 +2380,8 @@ namespace FlickFetch
             catch (Exception ex)
             {
                 Log.AddError(ex.Message, ex.StackTrace);
+                if (!(ex is ThreadAbortException))
+                    Invoke(new Action(checkFailed));
             }
         }
 
@@ -2390,6 +2411,8 @@ namespace FlickFetch
             catch (Exception ex)
             {
                 Log.AddError(ex.Message, ex.StackTrace);
+                if (!(ex is ThreadAbortException))
+                    Invoke(new Action(checkFailed));
             }
         }
 
@@ -2419,6 +2442,8 @@ namespace FlickFetch
             catch (Exception ex)
             {
                 Log.AddError(ex.Message, ex.StackTrace);
+                if (!(ex is ThreadAbortException))
+                    Invoke(new Action(checkFailed));
             }
         }
 
@@ -2447,7 +2472,21 @@ namespace FlickFetch
             catch (Exception ex)
             {
                 Log.AddError(ex.Message, ex.StackTrace);
+                if (!(ex is ThreadAbortException))
+                    Invoke(new Action(checkFailed));
             }
+        }
+
+        /// <summary>
+        /// Runs on the UI thread after a failed lookup. The row shows "Unknown" and the check
+        /// moves on.
+        /// </summary>
+        private void checkFailed()
+        {
+            checkingAreena = false;
+            checkingRuutu = false;
+            lstPrograms.Items[checkItem].SubItems[COLUMN_NEW].Text = unknown;
+            checkNextItem();
         }
 
         /// <summary>
@@ -2621,8 +2660,8 @@ namespace FlickFetch
 
             tempList.Clear();
 
-            // The run ends after the last index. markAsDownloaded is reset only here, so mark mode
-            // lasts for exactly one full run.
+            // The run ends after the last index. markAsDownloaded is reset here and when the run is
+            // stopped, so mark mode lasts for one run.
             if (checkItem + 1 < lstPrograms.Items.Count)
             {
                 checkItem++;
@@ -2873,7 +2912,7 @@ namespace FlickFetch
             if (m.Msg == 0x20A)
             {
                 //WM_MOUSEWHEEL, find the control at screen position m.LParam
-                IntPtr hWnd = WindowFromPoint(new Point((int)m.LParam & 0xFFFF, (int)m.LParam >> 16));
+                IntPtr hWnd = WindowFromPoint(new Point((short)(m.LParam.ToInt64() & 0xFFFF), (short)((m.LParam.ToInt64() >> 16) & 0xFFFF)));
                 if (hWnd != IntPtr.Zero && hWnd != m.HWnd && Control.FromHandle(hWnd) != null)
                 {
                     SendMessage(hWnd, m.Msg, m.WParam, m.LParam);
