@@ -196,7 +196,7 @@ namespace FlickFetch
         err = false;
         MessageBox.Show(s_channel, s_title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
       }
-        else if (ts.TotalMinutes<1)
+        else if (!checkManualStop.Checked && ts.TotalMinutes<1)
       {
         err = false;
         MessageBox.Show(s_minut, s_title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
