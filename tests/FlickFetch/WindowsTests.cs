@@ -272,6 +272,24 @@ namespace Tests.FlickFetch
             Assert.Equal(kept ? new[] { line } : new string[0], Lines(dir, "scheduler.cfg"));
         }
 
+        [Fact]
+        public void AMalformedSchedulerLineIsSkippedAndTheLinesAfterItKept()
+        {
+            string dir = Folder();
+            string line = "Uutiset|Yle TV1|" + DateTime.Today.AddDays(2).ToString("d\\.M\\.yyyy H\\:mm\\:ss") + "|" + DateTime.Today.AddDays(3).ToString("d\\.M\\.yyyy H\\:mm\\:ss") + "|30 min||videot|True";
+            File.WriteAllLines(Path.Combine(dir, "scheduler.cfg"), new[] { "Uutiset|Yle TV1", line });
+            RunSta(() =>
+            {
+                using (FormMain main = Main(dir))
+                using (FormScheduler scheduler = new FormScheduler(main) { CfgFile = Path.Combine(dir, "settings.cfg"), Scheduler = Path.Combine(dir, "scheduler.cfg") })
+                {
+                    scheduler.Show();
+                    Click(scheduler, "btnOk");
+                }
+            });
+            Assert.Equal(new[] { line }, Lines(dir, "scheduler.cfg"));
+        }
+
         // ---- 3. Database window ----
 
         [Fact]

@@ -283,13 +283,17 @@ namespace FlickFetch
 			try
 				{
 				lstPrograms.Items.Clear();
-				// If the file is missing or a line is malformed, the error is logged and the list
-				// keeps the rows read so far.
+				// If the file is missing, the error is logged and the list stays empty. A malformed
+				// line is logged and skipped, and the following lines are still read.
 				using (StreamReader sr = File.OpenText(scheduler))
 					{
 					lstPrograms.BeginUpdate();
+					try
+						{
 					while (sr.Peek() >= 0)
 						{
+						try
+							{
 						List<string> settings = sr.ReadLine().Split('|').ToList();
 						// A file line has eight '|' fields: name, channel, start, stop, duration,
 						// repeat digits, folder and the delete flag. A line with seven fields gets
@@ -326,8 +330,17 @@ namespace FlickFetch
 							repeat != "" ||
 							!Convert.ToBoolean(settings[7]))
 							lstPrograms.Items.Add(lvi);
+							}
+						catch (Exception ex)
+							{
+							Log.AddError(ex.Message, ex.StackTrace);
+							}
 						}
-					lstPrograms.EndUpdate();
+						}
+					finally
+						{
+						lstPrograms.EndUpdate();
+						}
 					}
 				}
 			catch (Exception ex)
@@ -577,7 +590,7 @@ namespace FlickFetch
 				{
 				// The wheel message's LParam packs the cursor's screen position, x in the low 16
 				// bits and y in the high 16 bits, so the window under the pointer can be found.
-				IntPtr target = WindowFromPoint(new Point(m.LParam.ToInt32() & 0xFFFF, m.LParam.ToInt32() >> 16));
+				IntPtr target = WindowFromPoint(new Point(unchecked((short)(m.LParam.ToInt64() & 0xFFFF)), unchecked((short)((m.LParam.ToInt64() >> 16) & 0xFFFF))));
 				// Forward only to a different window that maps to a control in this process.
 				// Skipping the window that already got the message keeps it from being sent to
 				// itself again.
