@@ -133,7 +133,7 @@ namespace FlickFetch
             menuItemSeriesNameOnly.Text = "%seriesnameonly% - Series filename without path, without extension";
             menuItemSeriesFolder.Text = "%seriesfolder% - Series path without filename";
             menuItemVideoIndex.Text = "%videoindex% - Index of video track";
-            menuItemVideoIndex.Text = "%audioindex% - Index of audio track";
+            menuItemAudioIndex.Text = "%audioindex% - Index of audio track";
             menuItemNormal.Text = "Normal";
             menuItemBold.Text = "Bold";
             menuItemItalic.Text = "Italic";
