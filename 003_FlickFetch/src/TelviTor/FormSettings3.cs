@@ -135,7 +135,7 @@ namespace FlickFetch
             menuItemSeriesNameOnly.Text = "%seriesnameonly% - Sarjan pelkkä tiedoston nimi, ei päätettä, ei kansiota";
             menuItemSeriesFolder.Text = "%seriesfolder% - Sarjan kansio ilman tiedoston nimeä";
             menuItemVideoIndex.Text = "%videoindex% - Videoraidan indeksi";
-            menuItemVideoIndex.Text = "%audioindex% - Audioraidan indeksi";
+            menuItemAudioIndex.Text = "%audioindex% - Audioraidan indeksi";
             menuItemNormal.Text = "Normaali";
             menuItemBold.Text = "Lihavoitu";
             menuItemItalic.Text = "Kursivoitu";
