@@ -112,7 +112,11 @@ namespace FlickFetch
 
             var source = ReplaceSpecialCharacters(GetSourceCode(address));
             var tabAddresses = new List<string>();
-            // Passing null source on a failed download is left to GetRegex.
+            // A failed download gives no tabs.
+            if (source == null)
+            {
+                return tabAddresses;
+            }
             var containerId = AreenaUtils.GetRegex(source, "\"containerId\":\"(\\d+)\"", 1);
             var r = new Regex("\"tabId\":\"(kausi-\\d+)\"");
             foreach (Match m in r.Matches(source))
@@ -185,6 +189,10 @@ namespace FlickFetch
         public static string GetTabSource(string tabAddress)
         {
             var source = ReplaceSpecialCharacters(GetSourceCode(tabAddress));
+            if (source == null)
+            {
+                return string.Empty;
+            }
 
             Regex r = new Regex("<script>[^<]*hasNextPage[^<]*<\\/script>");
             var pagination = r.Match(source).Value;
