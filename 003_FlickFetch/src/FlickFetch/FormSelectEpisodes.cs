@@ -1521,7 +1521,7 @@ namespace FlickFetch
 			if (m.Msg == 0x20A)
 			{
 				// WM_MOUSEWHEEL, find the control at screen position m.LParam
-				Point pos = new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16);
+				Point pos = new Point((short)(m.LParam.ToInt64() & 0xffff), (short)((m.LParam.ToInt64() >> 16) & 0xffff));
 				IntPtr hWnd = WindowFromPoint(pos);
 				// The wheel message is forwarded to the WinForms control under the cursor rather
 				// than the focused one. Returning true swallows the original. The message is not

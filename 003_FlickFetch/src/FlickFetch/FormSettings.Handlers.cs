@@ -68,7 +68,7 @@ namespace FlickFetch
             if (m.Msg == 0x20A)
             {
                 //WM_MOUSEWHEEL, find the control at screen position m.LParam
-                IntPtr hWnd = WindowFromPoint(new Point((int)m.LParam & 0xFFFF, (int)m.LParam >> 16));
+                IntPtr hWnd = WindowFromPoint(new Point((short)(m.LParam.ToInt64() & 0xFFFF), (short)((m.LParam.ToInt64() >> 16) & 0xFFFF)));
                 if (hWnd != IntPtr.Zero && hWnd != m.HWnd && Control.FromHandle(hWnd) != null)
                 {
                     SendMessage(hWnd, m.Msg, m.WParam, m.LParam);
