@@ -15,7 +15,7 @@ using Xunit;
 
 /// <summary>
 /// download.exe's jobs, each through FormDownloader started with the arguments flickfetch gives it
-/// (FormMain.2.cs), on media made with ffmpeg in the test and served from a local HTTP listener.
+/// (FormMain.Download.cs), on media made with ffmpeg in the test and served from a local HTTP listener.
 /// </summary>
 public class DownloaderTests : IDisposable
 {
