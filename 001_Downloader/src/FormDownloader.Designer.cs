@@ -264,8 +264,8 @@ namespace Downloader {
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "FlickFetch Downloader";
             this.Load += new System.EventHandler(this.FormDownloader_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Shown += new System.EventHandler(this.Form1_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormDownloader_FormClosing);
+            this.Shown += new System.EventHandler(this.FormDownloader_Shown);
             this.Layout += new System.Windows.Forms.LayoutEventHandler(this.FormDownloader_Layout);
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -511,7 +511,7 @@ namespace Downloader {
             catch { }
         }
 
-        private void Form1_Shown(object sender, EventArgs e) {
+        private void FormDownloader_Shown(object sender, EventArgs e) {
             try {
                 if (setRememberWindowDownloader) {
                     this.Left = setWinXDownloader;
@@ -909,7 +909,7 @@ namespace Downloader {
             }
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e) {
+        private void FormDownloader_FormClosing(object sender, FormClosingEventArgs e) {
             // A plain close only hides the window while the main app runs. A real close needs
             // close set, the main app gone, or a live download.
             if (!mainClosed && !close && !isLive) {

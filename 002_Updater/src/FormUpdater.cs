@@ -161,7 +161,7 @@ namespace Updater {
             this.btnUpdate.PerformClick();
         }
 
-        private void Form1_Shown(object sender, EventArgs e) {
+        private void FormUpdater_Shown(object sender, EventArgs e) {
             this.btnCancel.Focus();
         }
 
@@ -1219,7 +1219,7 @@ namespace Updater {
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Update";
-            this.Shown += new System.EventHandler(this.Form1_Shown);
+            this.Shown += new System.EventHandler(this.FormUpdater_Shown);
             this.panelControls.ResumeLayout(false);
             this.panelControls.PerformLayout();
             this.panel1.ResumeLayout(false);

@@ -14,7 +14,7 @@ namespace FlickFetch
         /// <summary>
         /// Receives the accepted name, address and folder, and answers the duplicate check.
         /// </summary>
-        readonly FormProgramList form4;
+        readonly FormProgramList formProgramList;
         private string program;
         private string address;
         private string folder;
@@ -35,7 +35,7 @@ namespace FlickFetch
         public FormAddProgram(FormProgramList temp)
         {
             InitializeComponent();
-            this.form4 = temp;
+            this.formProgramList = temp;
             addLines();
             nameEmpty = labelInfo.Text;
         }
@@ -289,15 +289,15 @@ namespace FlickFetch
                 }
                 btnOk.Enabled = true;
             }
-            else if (this.form4.ProgramExist(txtProgram.Text, txtAddress.Text, this.EditMode))
+            else if (this.formProgramList.ProgramExist(txtProgram.Text, txtAddress.Text, this.EditMode))
             {
                 MessageBox.Show(msg2, caption0, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
-                form4.Program = txtProgram.Text;
-                form4.Address = txtAddress.Text;
-                form4.Folder = txtFolder.Text;
+                formProgramList.Program = txtProgram.Text;
+                formProgramList.Address = txtAddress.Text;
+                formProgramList.Folder = txtFolder.Text;
                 Close();
             }
         }

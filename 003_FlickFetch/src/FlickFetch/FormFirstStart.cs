@@ -35,7 +35,7 @@ namespace FlickFetch
 		// -------------
 		// FormFirstStart
 		// -------------
-		private readonly FormMain form1;
+		private readonly FormMain formMain;
 		private Settings settings = new Settings();
 		private string setLang;
 		private int pageNumber = 1;
@@ -43,15 +43,15 @@ namespace FlickFetch
 		{
 			InitializeComponent();
 
-			form1 = temp;
+			formMain = temp;
 
 			// Must run before any OpenSettings or WriteSettings call so that every read and write
 			// uses the file named on the command line.
-			if(form1.ArgCfg != null) {
-				settings.CfgFile = form1.ArgCfg;
+			if(formMain.ArgCfg != null) {
+				settings.CfgFile = formMain.ArgCfg;
 			}
 
-			if(form1.beta != "") {
+			if(formMain.beta != "") {
 				this.Text = "FlickFetch beta";
 				checkMissing.Checked = false;
 				checkUpdates.Checked = false;

@@ -596,7 +596,7 @@ namespace FlickFetch
 			if (argCloseAction != null) {checkShutDown.Checked = true;}
 			if(!argTimer && argStartTimer) {menuProgramListStartTimer.PerformClick();}
 			if(setStartLogAutomatically) {menuShowLog.PerformClick(); SendSizeAndLocation();}
-			Activate(); // bring the Form1 window to focus if for some reason the new showed window steals the focus
+			Activate(); // bring the main window to focus if for some reason the new showed window steals the focus
 			if (setCheckUpdates || setCheckMissing || setShowNews || File.Exists(Path.Combine(appDir, "_update.exe")))
 			{
 				// A new Thread is a foreground thread by default, so the process stays alive until

@@ -25,7 +25,7 @@ namespace FlickFetch
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Style", "IDE1006:Benennungsstile", Justification = "<Ausstehend>")] private static int COLUMN_LAST_CHECKED = 4;
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Style", "IDE1006:Benennungsstile", Justification = "<Ausstehend>")] private static int COLUMN_LAST_MODIFIED = 5;
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Style", "IDE1006:Benennungsstile", Justification = "<Ausstehend>")] private static int COLUMN_LAST_ADDED_EPISODES = 6;
-        private readonly FormMain form1;
+        private readonly FormMain formMain;
         private Thread checkThread;
         private Font normalFont;
         private Font setFontNew;
@@ -257,7 +257,7 @@ namespace FlickFetch
         {
             InitializeComponent();
             Application.AddMessageFilter(this);
-            form1 = temp;
+            formMain = temp;
             if (isWin7OrHigher())
             {
                 fontname = "Segoe UI";
@@ -273,7 +273,7 @@ namespace FlickFetch
             // line at top
             addLines();
             // Start minimized on auto mode.
-            if (form1.AutoCheck)
+            if (formMain.AutoCheck)
                 this.WindowState = FormWindowState.Minimized;
         }
         /// <summary>
@@ -502,7 +502,7 @@ namespace FlickFetch
                 }
                 else
                 {
-                    form1.Close();
+                    formMain.Close();
                 }
             } // if auto
         }
@@ -580,7 +580,7 @@ namespace FlickFetch
             resizeColumns();
         }
 
-        private void Form4_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormProgramList_FormClosing(object sender, FormClosingEventArgs e)
         {
             
         }
@@ -1028,7 +1028,7 @@ namespace FlickFetch
         /// Cancelling stops the form from entering context-help mode, even when the help file is
         /// missing.
         /// </summary>
-        private void Form4_HelpButtonClicked(object sender, CancelEventArgs e)
+        private void FormProgramList_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             if (File.Exists(Path.Combine(appDir, "FlickFetch.chm")))
             {
@@ -2161,8 +2161,8 @@ namespace FlickFetch
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Programs";
-            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.Form4_HelpButtonClicked);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form4_FormClosing);
+            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.FormProgramList_HelpButtonClicked);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormProgramList_FormClosing);
             this.Load += new System.EventHandler(this.FormProgramList_Load);
             this.Shown += new System.EventHandler(this.FormProgramList_Shown);
             this.Resize += new System.EventHandler(this.FormProgramList_Resize);
@@ -2235,9 +2235,9 @@ namespace FlickFetch
             }
             if (auto)
             {
-                form1.AddEmptyLine();
-                form1.AddLineAsync("Checking new episodes... (" + lstPrograms.Items.Count.ToString() + " series)", "Tarkistetaan uusia jaksoja... (" + lstPrograms.Items.Count.ToString() + " sarjaa)");
-                form1.AddEmptyLine();
+                formMain.AddEmptyLine();
+                formMain.AddLineAsync("Checking new episodes... (" + lstPrograms.Items.Count.ToString() + " series)", "Tarkistetaan uusia jaksoja... (" + lstPrograms.Items.Count.ToString() + " sarjaa)");
+                formMain.AddEmptyLine();
             }
             checkList();
         }
@@ -2583,14 +2583,14 @@ namespace FlickFetch
             if (auto)
             {
                 checkLine++;
-                form1.AddLineAsync("");
-                form1.AddLineAsync(checkLine.ToString() + ". " + lstPrograms.Items[checkItem].Text, true);
+                formMain.AddLineAsync("");
+                formMain.AddLineAsync(checkLine.ToString() + ". " + lstPrograms.Items[checkItem].Text, true);
                 if (tempList.Count == 0)
-                    form1.AddLineAsync(" (no new episodes)", " (ei uusia jaksoja)", true);
+                    formMain.AddLineAsync(" (no new episodes)", " (ei uusia jaksoja)", true);
                 else if (tempList.Count == 1)
-                    form1.AddLineAsync(" (1 new episode)", " (1 uusi jakso)", true, normalFont, newColor);
+                    formMain.AddLineAsync(" (1 new episode)", " (1 uusi jakso)", true, normalFont, newColor);
                 else
-                    form1.AddLineAsync(" (" + tempList.Count.ToString() + " new episodes)", " (" + tempList.Count.ToString() + " uutta jaksoa)", true, normalFont, newColor);
+                    formMain.AddLineAsync(" (" + tempList.Count.ToString() + " new episodes)", " (" + tempList.Count.ToString() + " uutta jaksoa)", true, normalFont, newColor);
             }
             // Shows "new / total" for this row, for example "3 / 25". tempList holds only this
             // row's new episodes at this point.
@@ -2686,26 +2686,26 @@ namespace FlickFetch
                 // them over, which also closes this form.
                 if (auto)
                 {
-                    form1.AddEmptyLine();
-                    form1.AddLineAsync("Check completed.", "Tarkistus suoritettu.");
-                    if (!form1.ArgTimer)
-                        form1.EnableButtons();
+                    formMain.AddEmptyLine();
+                    formMain.AddLineAsync("Check completed.", "Tarkistus suoritettu.");
+                    if (!formMain.ArgTimer)
+                        formMain.EnableButtons();
                     if (finalList.Count == 0)
                     {
                         savePrograms();
                         saveWindow();
-                        if (form1.ArgTimer)
+                        if (formMain.ArgTimer)
                         {
-                            form1.StartTimerCheckNew();
+                            formMain.StartTimerCheckNew();
                             this.Close();
                         }
-                        else if (form1.ArgClose || form1.ArgCloseIfNoErrors)
+                        else if (formMain.ArgClose || formMain.ArgCloseIfNoErrors)
                         {
-                            form1.Close();
+                            formMain.Close();
                         }
-                        else if (form1.ArgCloseAction != null)
+                        else if (formMain.ArgCloseAction != null)
                         {
-                            form1.ShutDownAlert();
+                            formMain.ShutDownAlert();
                         }
                         else
                             this.Close();
@@ -2896,7 +2896,7 @@ namespace FlickFetch
                     }
                 }
             }
-            form1.LoadBatch(null, getAddresses);
+            formMain.LoadBatch(null, getAddresses);
             savePrograms();
             saveWindow();
             this.Close();

@@ -10,7 +10,7 @@ namespace FlickFetch
 	{
 	public class FormScheduler : Form, IMessageFilter
 		{
-		private readonly FormMain form1;
+		private readonly FormMain formMain;
 		public bool setRememberSize;
 		public bool setRememberWindow;
 		public int setWinX;
@@ -84,7 +84,7 @@ namespace FlickFetch
 			// The filter is application-wide, so PreFilterMessage sees wheel messages for every
 			// window in the process.
 			Application.AddMessageFilter(this);
-			form1 = temp;
+			formMain = temp;
 			addLines();
 			}
 
@@ -138,26 +138,26 @@ namespace FlickFetch
 			}
 		private void btnAddSchedule_Click(object sender, EventArgs e)
 			{
-			FormAddSchedule form2 = new FormAddSchedule();
+			FormAddSchedule formAddSchedule = new FormAddSchedule();
 			DateTime now = DateTime.Now;
 			// Seconds are dropped so the preset start and stop fall on whole minutes.
 			DateTime dt = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0);
-			form2.SetLang = setLang;
-			form2.Program = "";
-			form2.Start = dt;
-			form2.Stop = dt;
-			form2.Repeat = "";
-			form2.Folder = "";
-			form2.EditMode = false;
-			form2.Clear = true;
-			form2.ShowDialog();
-			string chan = form2.Channel;
-			string prog = form2.Program;
-			string start = form2.Start.ToString(DATETIME_FORMAT);
-			string stop = form2.Stop.ToString(DATETIME_FORMAT);
-			string repeat = form2.Repeat;
-			string folder = form2.Folder;
-			string clear = form2.Clear.ToString();
+			formAddSchedule.SetLang = setLang;
+			formAddSchedule.Program = "";
+			formAddSchedule.Start = dt;
+			formAddSchedule.Stop = dt;
+			formAddSchedule.Repeat = "";
+			formAddSchedule.Folder = "";
+			formAddSchedule.EditMode = false;
+			formAddSchedule.Clear = true;
+			formAddSchedule.ShowDialog();
+			string chan = formAddSchedule.Channel;
+			string prog = formAddSchedule.Program;
+			string start = formAddSchedule.Start.ToString(DATETIME_FORMAT);
+			string stop = formAddSchedule.Stop.ToString(DATETIME_FORMAT);
+			string repeat = formAddSchedule.Repeat;
+			string folder = formAddSchedule.Folder;
+			string clear = formAddSchedule.Clear.ToString();
             // Duration comes from the formatted strings and is rounded to whole minutes. For
             // example, 20:00 to 21:30 shows "90 min".
             TimeSpan duration = DateTime.ParseExact(stop, DATETIME_FORMAT, CultureInfo.InvariantCulture) - DateTime.ParseExact(start, DATETIME_FORMAT, CultureInfo.InvariantCulture);
@@ -170,7 +170,7 @@ namespace FlickFetch
 				repeat = repeat.Replace("1", "Mon, ").Replace("2", "Tue, ").Replace("3", "Wed, ").Replace("4", "Thu, ").Replace("5", "Fri, ").Replace("6", "Sat, ").Replace("7", "Sun, ");
 			if (repeat.Length > 2)
 				repeat = repeat.Substring(0, repeat.Length - 2);
-			form2.Dispose();
+			formAddSchedule.Dispose();
 			// Start and stop always format to text, so the program name decides whether anything
 			// is added.
 			if (prog != "" && start != "" && stop != "")
@@ -198,15 +198,15 @@ namespace FlickFetch
 			}
 		private void btnModifySchedule_Click(object sender, EventArgs e)
 			{
-			FormAddSchedule form2 = new FormAddSchedule();
+			FormAddSchedule formAddSchedule = new FormAddSchedule();
 			DateTime now = DateTime.Now;
 			DateTime dt = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0);
-			form2.SetLang = setLang;
-			form2.Program = lstPrograms.SelectedItems[0].Text;
-			form2.Channel = lstPrograms.SelectedItems[0].SubItems[1].Text;
+			formAddSchedule.SetLang = setLang;
+			formAddSchedule.Program = lstPrograms.SelectedItems[0].Text;
+			formAddSchedule.Channel = lstPrograms.SelectedItems[0].SubItems[1].Text;
 
-            form2.Start = DateTime.ParseExact(lstPrograms.SelectedItems[0].SubItems[2].Text, DATETIME_FORMAT, CultureInfo.InvariantCulture);
-            form2.Stop = DateTime.ParseExact(lstPrograms.SelectedItems[0].SubItems[3].Text, DATETIME_FORMAT, CultureInfo.InvariantCulture);
+            formAddSchedule.Start = DateTime.ParseExact(lstPrograms.SelectedItems[0].SubItems[2].Text, DATETIME_FORMAT, CultureInfo.InvariantCulture);
+            formAddSchedule.Stop = DateTime.ParseExact(lstPrograms.SelectedItems[0].SubItems[3].Text, DATETIME_FORMAT, CultureInfo.InvariantCulture);
 
             // Append ", " so the last day name also matches its pattern. For example "Mon, Wed" +
             // ", " maps back to "13".
@@ -217,18 +217,18 @@ namespace FlickFetch
 			else
 				x = (x.Replace("Mon, ", "1").Replace("Tue, ", "2").Replace("Wed, ", "3")
 						 .Replace("Thu, ", "4").Replace("Fri, ", "5").Replace("Sat, ", "6").Replace("Sun, ", "7"));
-			form2.Repeat = x;
-			form2.Folder = lstPrograms.SelectedItems[0].SubItems[6].Text;
-			form2.EditMode = true;
-			form2.Clear = Convert.ToBoolean(lstPrograms.SelectedItems[0].SubItems[7].Text);
-			form2.ShowDialog();
-			string chan = form2.Channel;
-			string prog = form2.Program;
-			string start = form2.Start.ToString(DATETIME_FORMAT);
-			string stop = form2.Stop.ToString(DATETIME_FORMAT);
-			string repeat = form2.Repeat;
-			string folder = form2.Folder;
-			string clear = form2.Clear.ToString();
+			formAddSchedule.Repeat = x;
+			formAddSchedule.Folder = lstPrograms.SelectedItems[0].SubItems[6].Text;
+			formAddSchedule.EditMode = true;
+			formAddSchedule.Clear = Convert.ToBoolean(lstPrograms.SelectedItems[0].SubItems[7].Text);
+			formAddSchedule.ShowDialog();
+			string chan = formAddSchedule.Channel;
+			string prog = formAddSchedule.Program;
+			string start = formAddSchedule.Start.ToString(DATETIME_FORMAT);
+			string stop = formAddSchedule.Stop.ToString(DATETIME_FORMAT);
+			string repeat = formAddSchedule.Repeat;
+			string folder = formAddSchedule.Folder;
+			string clear = formAddSchedule.Clear.ToString();
             TimeSpan duration = DateTime.ParseExact(stop, DATETIME_FORMAT, CultureInfo.InvariantCulture) - DateTime.ParseExact(start, DATETIME_FORMAT, CultureInfo.InvariantCulture);
             if (setLang == "Suomi")
 				repeat = (repeat.Replace("1", "Ma, ").Replace("2", "Ti, ").Replace("3", "Ke, ")
@@ -238,7 +238,7 @@ namespace FlickFetch
 						 .Replace("4", "Thu, ").Replace("5", "Fri, ").Replace("6", "Sat, ").Replace("7", "Sun, "));
 			if (repeat.Length > 1)
 				repeat = repeat.Substring(0, repeat.Length - 2);
-			form2.Dispose();
+			formAddSchedule.Dispose();
 			if (prog != "" && start != "" && stop != "")
 				{
 				btnSave.Enabled = true;
@@ -386,7 +386,7 @@ namespace FlickFetch
                                 Log.AddError(ex.Message, ex.StackTrace);
 				}
 			// The main form reloads the schedule even when writing failed.
-			form1.LoadSchedule();
+			formMain.LoadSchedule();
 			}
 
 		private void FormScheduler_Load(object sender, EventArgs e)

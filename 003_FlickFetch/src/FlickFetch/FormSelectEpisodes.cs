@@ -349,7 +349,7 @@ namespace FlickFetch
 			lblLine.BringToFront();
 		}
 
-		private void Form5_Load(object sender, EventArgs e)
+		private void FormSelectEpisodes_Load(object sender, EventArgs e)
 		{
 			// Must be set before any LoadSetting call, so CfgFile has to be assigned before the
 			// form is shown.
@@ -1993,7 +1993,7 @@ namespace FlickFetch
 			this.Text = "Select Episodes";
 			this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.FormSelectEpisodes_HelpButtonClicked);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormSelectEpisodes_FormClosing);
-			this.Load += new System.EventHandler(this.Form5_Load);
+			this.Load += new System.EventHandler(this.FormSelectEpisodes_Load);
 			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.FormSelectEpisodes_Layout);
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();

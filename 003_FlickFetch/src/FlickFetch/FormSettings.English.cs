@@ -18,8 +18,8 @@ namespace FlickFetch
         {
             // The title shows which settings file is in use: the path given in ArgCfg when it is
             // set, otherwise settings.cfg in the application folder.
-            if (form1.ArgCfg != null)
-                Text = "Settings - " + form1.ArgCfg;
+            if (formMain.ArgCfg != null)
+                Text = "Settings - " + formMain.ArgCfg;
             else
                 Text = "Settings - " + Path.Combine(appDir, "settings.cfg");
             btnCancel.Text = "Cancel";

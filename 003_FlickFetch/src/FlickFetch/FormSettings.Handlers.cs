@@ -16,7 +16,7 @@ namespace FlickFetch
         /// The pages are built on the tab pages of the designer's TabControl. They are moved into
         /// the right panel and hidden, and the tree then shows the page that was open last time.
         /// </summary>
-        private void Form3_Load(object sender, EventArgs e)
+        private void FormSettings_Load(object sender, EventArgs e)
         {
             foreach (TabPage page in txtAreenaRadioLiveChannels.TabPages)
             {
@@ -27,7 +27,7 @@ namespace FlickFetch
             txtAreenaRadioLiveChannels.Visible = false;
             centerForm();
             visualStylesTreeView1.ExpandAll();
-            visualStylesTreeView1.SelectedNode = visualStylesTreeView1.Nodes.Find("Node" + form1.LastSettingsPage, true)[0];
+            visualStylesTreeView1.SelectedNode = visualStylesTreeView1.Nodes.Find("Node" + formMain.LastSettingsPage, true)[0];
         }
 
         /// <summary>
@@ -47,13 +47,13 @@ namespace FlickFetch
             showPage(curPage);
         }
 
-        private void Form3_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormSettings_FormClosing(object sender, FormClosingEventArgs e)
         {
-            form1.LastSettingsPage = curPage;
+            formMain.LastSettingsPage = curPage;
             Application.RemoveMessageFilter(this);
         }
 
-        private void Form3_HelpButtonClicked(object sender, CancelEventArgs e)
+        private void FormSettings_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             if (File.Exists(Path.Combine(appDir, "FlickFetch.chm")))
             {
@@ -84,7 +84,7 @@ namespace FlickFetch
         private void btnOk_Click(object sender, EventArgs e)
         {
             saveConfig();
-            form1.ReadConfig();
+            formMain.ReadConfig();
             Close();
         }
 

@@ -22,14 +22,14 @@ namespace FlickFetch
         {
             InitializeComponent();
             Application.AddMessageFilter(this);
-            form1 = temp;
+            formMain = temp;
 
             // A config file given on the main form's command line replaces the default one. It
             // must be set before readConfig so that file is the one read.
-            if (form1.ArgCfg != null)
+            if (formMain.ArgCfg != null)
             {
-                settings.CfgFile = form1.ArgCfg;
-                cfgFileInUse = form1.ArgCfg;
+                settings.CfgFile = formMain.ArgCfg;
+                cfgFileInUse = formMain.ArgCfg;
             }
 
             // The config is read first, because the language, colours and every enable state below

@@ -249,9 +249,9 @@ namespace FlickFetch
       this.SizeGripStyle = SizeGripStyle.Show;
       this.StartPosition = FormStartPosition.CenterScreen;
       this.Text = "Settings";
-      this.HelpButtonClicked += new CancelEventHandler(this.Form3_HelpButtonClicked);
-      this.FormClosing += new FormClosingEventHandler(this.Form3_FormClosing);
-      this.Load += new EventHandler(this.Form3_Load);
+      this.HelpButtonClicked += new CancelEventHandler(this.FormSettings_HelpButtonClicked);
+      this.FormClosing += new FormClosingEventHandler(this.FormSettings_FormClosing);
+      this.Load += new EventHandler(this.FormSettings_Load);
       this.panelLeft.ResumeLayout(false);
       this.txtAreenaRadioLiveChannels.ResumeLayout(false);
       this.General.ResumeLayout(false);

@@ -15,7 +15,7 @@ namespace FlickFetch
         /// Owning main form. Being readonly, it can be assigned only in a constructor of this
         /// class, so it points to the same form for the life of the dialog.
         /// </summary>
-        private readonly FormMain form1;
+        private readonly FormMain formMain;
         /// <summary>
         /// Set from code outside this section. Like the other string fields below, it stays null
         /// until something assigns it.

@@ -15,7 +15,7 @@ namespace FlickFetch
         private void setLangFi()
         {
             // Otsikko
-            if (form1.ArgCfg != null) this.Text = "Asetukset - " + form1.ArgCfg;
+            if (formMain.ArgCfg != null) this.Text = "Asetukset - " + formMain.ArgCfg;
             else this.Text = "Asetukset - " + Path.Combine(appDir, "settings.cfg");
             // From here on each control gets exactly one fixed string. Order matters only where
             // the same property is assigned twice, and then the later assignment wins.
