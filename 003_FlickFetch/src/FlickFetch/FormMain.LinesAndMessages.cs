@@ -519,7 +519,7 @@ namespace FlickFetch
                 showWindow();
             }
 
-            if (m.Msg == 0x004A)
+            if (m.Msg == MessageHelper.WM_COPYDATA)
             {
                 try
                 {

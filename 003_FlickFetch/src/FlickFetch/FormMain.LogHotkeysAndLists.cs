@@ -14,12 +14,11 @@ namespace FlickFetch
 
         public void SetActivated()
         {
-            // Win32 SetWindowPos with HWND_TOPMOST (-1) and then HWND_NOTOPMOST (-2) raises the
-            // window above others without leaving it pinned on top. 0x0010 (SWP_NOACTIVATE) keeps
-            // focus where it was. The position and size passed are the current ones, so nothing
-            // moves.
-            SetWindowPos(Handle, -1, Left, Top, Width, Height, 0x0010);
-            SetWindowPos(Handle, -2, Left, Top, Width, Height, 0x0010);
+            // Win32 SetWindowPos with HWND_TOPMOST and then HWND_NOTOPMOST raises the window above
+            // others without leaving it pinned on top. SWP_NOACTIVATE keeps focus where it was. The
+            // position and size passed are the current ones, so nothing moves.
+            SetWindowPos(Handle, HWND_TOPMOST, Left, Top, Width, Height, SWP_NOACTIVATE);
+            SetWindowPos(Handle, HWND_NOTOPMOST, Left, Top, Width, Height, SWP_NOACTIVATE);
         }
 
         public void SetSizeAndLocation(int height, int top, int left, int right, int padding, bool setLogSideLeft)
