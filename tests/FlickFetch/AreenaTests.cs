@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests.FlickFetch
 {
     /// <summary>
-    /// Yle Areena (service-layer jobs 1, 2 and 6) against the stand-in's catalog: TV series 1-4100001
+    /// Yle Areena against the stand-in's catalog: TV series 1-4100001
     /// (two seasons, episodes 1-4100011/12 and 1-4100021/22, the last without a Kaltura entry), TV
     /// series 1-4200001 without seasons, podcast 1-4300001, and package 30-4400001.
     /// </summary>

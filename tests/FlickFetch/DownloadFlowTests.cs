@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.FlickFetch
 {
     /// <summary>
-    /// The main window's download flow and queue (issue 5), each job through FormMain as the program
+    /// The main window's download flow and queue, each job through FormMain as the program
     /// builds it, against the service stand-in; download.exe and the tool stand-ins run from bin/.
     /// </summary>
     [Collection("StandIn")]
@@ -97,7 +97,7 @@ namespace Tests.FlickFetch
                 Application.DoEvents();
         }
 
-        // Jobs 1 and 2: an address typed in and Download pressed gives a queue row, download.exe runs
+        // An address typed in and Download pressed gives a queue row, download.exe runs
         // the tool on the manifest, the file is named by the template and the database line written.
         [Theory]
         [InlineData(TvEpisode, TvName, ".mkv")]
@@ -121,7 +121,7 @@ namespace Tests.FlickFetch
                 Assert.True(Until(() => { using (var tags = TagLib.File.Create(file)) return tags.Tag.FirstPerformer == "Tiedeikkuna"; }, 30));
         }
 
-        // Job 3: queued rows are saved to autosave.lst at close and loaded at the next start; the
+        // Queued rows are saved to autosave.lst at close and loaded at the next start; the
         // reports download.exe sends through the Win32 stand-in finish a row and start the next one.
         [Fact]
         public void QueueIsSavedAtCloseLoadedAtStartAndRunByTheDownloadersMessages()
@@ -205,7 +205,7 @@ namespace Tests.FlickFetch
             });
         }
 
-        // Job 4: the Database quick menu marks, checks and unmarks the address in the box.
+        // The Database quick menu marks, checks and unmarks the address in the box.
         [Fact]
         public void DatabaseMenuMarksChecksAndUnmarks()
         {
@@ -270,7 +270,7 @@ namespace Tests.FlickFetch
             });
         }
 
-        // Job 5: "Download additional files only" writes the description, pictures, subtitles and
+        // "Download additional files only" writes the description, pictures, subtitles and
         // the templates' XML, and starts no downloader.
         [Fact]
         public void AdditionalFilesOnlyWritesTheSideFiles()
@@ -294,7 +294,7 @@ namespace Tests.FlickFetch
             Assert.False(File.Exists(Db));
         }
 
-        // Job 6: recording live TV now (with an end time) writes the channel into the download
+        // Recording live TV now (with an end time) writes the channel into the download
         // folder, and the recording stops at the end time.
         [Fact]
         public void LiveTvIsRecordedIntoTheDownloadFolder()
@@ -316,7 +316,7 @@ namespace Tests.FlickFetch
             Assert.Equal(stopped, size());
         }
 
-        // Job 7: the command line; --in with --exist skip on a downloaded address ends the queue at
+        // The command line; --in with --exist skip on a downloaded address ends the queue at
         // once, and --close then closes the window.
         [Fact]
         public void CommandLineDownloadClosesAtTheEndOfTheQueue()

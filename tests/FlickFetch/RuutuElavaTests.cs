@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.FlickFetch
 {
     /// <summary>
-    /// Ruutu, Supla and Elävä arkisto (service-layer jobs 3-7) against the stand-in's catalog:
+    /// Ruutu, Supla and Elävä arkisto against the stand-in's catalog:
     /// Ruutu series 3029766 (season 1: three episodes over two pages; season 2: one free, one paid,
     /// one upcoming), Supla series 4001234, and the Elävä arkisto article with clips 26-80402 (TV)
     /// and 26-80403 (radio).

@@ -14,7 +14,7 @@ using Timer = System.Windows.Forms.Timer;
 namespace Tests.FlickFetch
 {
     /// <summary>
-    /// The windows of flickfetch.exe (issue 8) as the main window opens them, on files in a temp
+    /// The windows of flickfetch.exe as the main window opens them, on files in a temp
     /// folder (--cfg and the folder settings). Modal windows and message boxes are answered by a
     /// timer. Tests that read the services use the stand-in's catalog: Areena series 1-4100001
     /// (Metsän väki, four episodes, 1-4100011 "Karhu" first).
@@ -106,7 +106,7 @@ namespace Tests.FlickFetch
 
         private static string[] Lines(string dir, string file) => File.ReadAllLines(Path.Combine(dir, file));
 
-        // ---- 1. Program list ----
+        // ---- Program list ----
 
         [Fact]
         public void ProgramListAddsChecksMarksDisablesAndSavesSeries()
@@ -207,7 +207,7 @@ namespace Tests.FlickFetch
             Assert.Equal(new[] { "Tuoreet|False|0|False|0|True|7|False|0|False|0|False|0", "Unohdetut|False|0|True|30|False|0|False|0|False|0|False|0" }, File.ReadAllLines(file));
         }
 
-        // ---- 2. Scheduler ----
+        // ---- Scheduler ----
 
         [Fact]
         public void SchedulerAddsAnEntryAndTheMainWindowStartsItAtItsTime()
@@ -290,7 +290,7 @@ namespace Tests.FlickFetch
             Assert.Equal(new[] { line }, Lines(dir, "scheduler.cfg"));
         }
 
-        // ---- 3. Database window ----
+        // ---- Database window ----
 
         [Fact]
         public void DatabaseWindowSearchesAddsRemovesDuplicatesAndSaves()
@@ -325,7 +325,7 @@ namespace Tests.FlickFetch
             Assert.Equal(new[] { Karhu, "https://www.ruutu.fi/video/3372101 | - | -", "https://areena.yle.fi/1-4100012 | Metsän väki - Kausi 01 - Ilves | 12.03.2024 20:00:00" }, File.ReadAllLines(file));
         }
 
-        // ---- 4. Backup ----
+        // ---- Backup ----
 
         [Fact]
         public void BackupCopiesTheSixFilesIntoADatedFolder()
@@ -351,7 +351,7 @@ namespace Tests.FlickFetch
             Assert.Equal(files.Concat(new[] { "settings.cfg" }).OrderBy(n => n), Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
         }
 
-        // ---- 5. Log window ----
+        // ---- Log window ----
 
         [Fact]
         public void LogWindowShowsActivityAndDocksToTheMainWindow()
@@ -383,7 +383,7 @@ namespace Tests.FlickFetch
             Assert.Equal(new[] { "True", "False", "False" }, new[] { "LogDockLeft", "LogDockRight", "LogDockNo" }.Select(k => settings.LoadSetting(k)));
         }
 
-        // ---- 6. Search window ----
+        // ---- Search window ----
 
         [Fact]
         public void SearchWindowComposesTheSearchAndRemembersTheChoices()
@@ -411,7 +411,7 @@ namespace Tests.FlickFetch
             });
         }
 
-        // ---- 7. Episode picker ----
+        // ---- Episode picker ----
 
         [Fact]
         public void EpisodePickerMarksEpisodesDownloadedAndNotDownloaded()
@@ -451,7 +451,7 @@ namespace Tests.FlickFetch
             Assert.StartsWith("https://areena.yle.fi/1-4100021 | Metsän väki - Kausi 02 - Susi | ", saved[0]);
         }
 
-        // ---- 8. Update check at start ----
+        // ---- Update check at start ----
 
         [Theory]
         [InlineData(true)]
@@ -488,7 +488,7 @@ namespace Tests.FlickFetch
             Assert.DoesNotContain("flickfetch.exe", missing);
         }
 
-        // ---- 9. The windows opened from the main window and the episode picker ----
+        // ---- The windows opened from the main window and the episode picker ----
 
         [Fact]
         public void QualityWindowListsTheFlavorsAndReturnsTheChosenOne()
