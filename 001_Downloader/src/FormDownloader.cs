@@ -956,7 +956,7 @@ namespace Downloader {
                     catch { }
                     // Remember downloader window position
                     try {
-                        if ((bool)setRememberWindowDownloader && WindowState == FormWindowState.Normal && Visible) {
+                        if (setRememberWindowDownloader && WindowState == FormWindowState.Normal && Visible) {
                             settings.OpenSettings();
                             settings.SetSetting("WinXDownloader", Left.ToString());
                             settings.SetSetting("WinYDownloader", Top.ToString());

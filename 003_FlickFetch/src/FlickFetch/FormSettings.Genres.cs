@@ -27,7 +27,7 @@ namespace FlickFetch
                 txtGenreDestination.Enabled = true;
                 if (lstGenre.SelectedItems[0].Tag != null && lstGenre.SelectedItems[0].Tag.ToString() != "" && lstGenre.SelectedItems[0].Tag.ToString().Contains("|"))
                 {
-                    List<string> parts = lstGenre.SelectedItems[0].Tag.ToString().ToString().Split('|').ToList();
+                    List<string> parts = lstGenre.SelectedItems[0].Tag.ToString().Split('|').ToList();
                     // Any other shape leaves the boxes showing their previous text.
                     if (parts.Count == 3)
                     {
