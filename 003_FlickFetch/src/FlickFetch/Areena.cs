@@ -221,7 +221,7 @@ namespace FlickFetch
             {
                 // Used when no season filter exists: the same paging, driven by the episode-list
                 // token alone.
-                var json = AreenaUtils.GetSeasonJson2(apollotoken);
+                var json = AreenaUtils.GetSeasonlessJson(apollotoken);
 
                 float loopLimit = 0;
                 // Only an "episodes" template is accepted. Any other listing throws here, and the
@@ -234,7 +234,7 @@ namespace FlickFetch
 
                 for (var i = 0; i <= loopLimit; i++)
                 {
-                    if (i > 0) json = AreenaUtils.GetSeasonJson2(apollotoken, i * 100);
+                    if (i > 0) json = AreenaUtils.GetSeasonlessJson(apollotoken, i * 100);
 
                     foreach (var data in json["data"])
                     {

@@ -156,7 +156,7 @@ namespace FlickFetch
         /// <summary>
         /// One page of the episode list of a series without seasons.
         /// </summary>
-        public static JToken GetSeasonJson2(string token, int offset = 0)
+        public static JToken GetSeasonlessJson(string token, int offset = 0)
         {
             return JToken.Parse(GetSourceCode(ContentListAddress(token, offset)));
         }
