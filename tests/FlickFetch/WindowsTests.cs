@@ -290,6 +290,40 @@ namespace Tests.FlickFetch
             Assert.Equal(new[] { line }, Lines(dir, "scheduler.cfg"));
         }
 
+        // ---- Record now ----
+
+        // "Start now" counts from the time of OK, not from the disabled start pickers, and "No stop"
+        // gives no stop time.
+        [Fact]
+        public void RecordNowStartsAtOkAndNoStopHasNoStopTime()
+        {
+            RunSta(() =>
+            {
+                using (FormRecordNow form = new FormRecordNow { SetLang = "English" })
+                {
+                    form.Show();
+                    F<TextBox>(form, "txtProgram").Text = "Uutiset";
+                    F<ComboBox>(form, "comboChannel").SelectedIndex = 0;
+                    F<CheckBox>(form, "checkStartNow").Checked = false;
+                    F<DateTimePicker>(form, "pickerStartTime").Value = DateTime.Now.AddMinutes(-2);
+                    F<CheckBox>(form, "checkStartNow").Checked = true;
+                    F<CheckBox>(form, "checkManualStop").Checked = false;
+                    F<DateTimePicker>(form, "pickerStopTime").Value = DateTime.Now.AddMinutes(-1);
+                    Timer timer = Answer(MessageBox(DialogResult.OK));
+                    Click(form, "btnOk");
+                    timer.Dispose();
+                    Assert.Equal(DialogResult.None, form.Result);
+
+                    F<CheckBox>(form, "checkManualStop").Checked = true;
+                    DateTime before = DateTime.Now.AddSeconds(-1);
+                    Click(form, "btnOk");
+                    Assert.Equal(DialogResult.OK, form.Result);
+                    Assert.InRange(form.Start, before, DateTime.Now);
+                    Assert.Equal(DateTime.MaxValue, form.Stop);
+                }
+            });
+        }
+
         // ---- Database window ----
 
         [Fact]

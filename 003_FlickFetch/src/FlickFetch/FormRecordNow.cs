@@ -69,11 +69,17 @@ namespace FlickFetch
       set { setLang = value; }
     }
 
+    /// <summary>
+    /// The time of OK when "Start now" is checked.
+    /// </summary>
     public System.DateTime Start
     {
       get { return start; }
     }
 
+    /// <summary>
+    /// DateTime.MaxValue when "No stop" is checked.
+    /// </summary>
     public System.DateTime Stop
     {
       get { return stop; }
@@ -184,7 +190,7 @@ namespace FlickFetch
       // the text back with the invariant culture. Stop 10:00:30 and start 09:59:45 on the same day
       // give 45 seconds, which is under one minute, so the entry is refused.
       TimeSpan ts = DateTime.ParseExact(pickerStopDate.Value.ToString(DATE_FORMAT) + " " + pickerStopTime.Value.ToString(TIME_FORMAT), DATETIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture)
-                  - DateTime.ParseExact(pickerStartDate.Value.ToString(DATE_FORMAT) + " " + pickerStartTime.Value.ToString(TIME_FORMAT), DATETIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture);
+                  - (checkStartNow.Checked ? DateTime.Now : DateTime.ParseExact(pickerStartDate.Value.ToString(DATE_FORMAT) + " " + pickerStartTime.Value.ToString(TIME_FORMAT), DATETIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture));
 
       if (txtProgram.Text=="")
       {
@@ -209,8 +215,8 @@ namespace FlickFetch
         
         program = txtProgram.Text;
 
-        start = DateTime.ParseExact(pickerStartDate.Value.ToString(DATE_FORMAT) + " " + pickerStartTime.Value.ToString(TIME_FORMAT), DATETIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture);
-        stop = DateTime.ParseExact(pickerStopDate.Value.ToString(DATE_FORMAT) + " " + pickerStopTime.Value.ToString(TIME_FORMAT), DATETIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture);
+        start = checkStartNow.Checked ? DateTime.Now : DateTime.ParseExact(pickerStartDate.Value.ToString(DATE_FORMAT) + " " + pickerStartTime.Value.ToString(TIME_FORMAT), DATETIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture);
+        stop = checkManualStop.Checked ? DateTime.MaxValue : DateTime.ParseExact(pickerStopDate.Value.ToString(DATE_FORMAT) + " " + pickerStopTime.Value.ToString(TIME_FORMAT), DATETIME_FORMAT, System.Globalization.CultureInfo.InvariantCulture);
         
         folder = txtFolder.Text;
         
