@@ -485,6 +485,44 @@ namespace Tests.FlickFetch
             Assert.StartsWith("https://areena.yle.fi/1-4100021 | Metsän väki - Kausi 02 - Susi | ", saved[0]);
         }
 
+        // "Show all episodes" searches on a worker thread. A picker closed during the search must
+        // not take the program down, and the search still ends in the series' episode list.
+        [Fact]
+        public void ShowAllEpisodesEndsInTheSeriesListWhenThePickerClosesDuringTheSearch()
+        {
+            string dir = Folder();
+            RunSta(() =>
+            {
+                Form series = null;
+                try
+                {
+                    using (FormMain main = Main(dir))
+                    {
+                        main.Show();
+                        var form = new FormSelectEpisodes { Ids = new Dictionary<string, string> { { "https://areena.yle.fi/1-4100011", "Metsän väki - Kausi 01 - Karhu|Karhu herää." } }, Service = "Areena", SelectEpisodes = true, ShowEpisodeButton = true, Database = Path.Combine(dir, "database.txt"), CfgFile = Path.Combine(dir, "settings.cfg") };
+                        form.Show();
+                        F<ListView>(form, "lstEpisodes").Items[0].Selected = true;
+                        Click(form, "btnShowAll");
+                        form.Close();
+                        Until(() => (series = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is FormSelectEpisodes && f != form && f.Visible)) != null
+                            && F<ListView>(series, "lstEpisodes").Items.Count == 4);
+                        series.Invoke((Action)series.Close);
+                        series = null;
+                        Assert.True(F<Thread>(form, "download").Join(TimeSpan.FromSeconds(10)));
+                    }
+                }
+                finally
+                {
+                    // The series' list is a dialog on the search thread, and the log window the main
+                    // window opened belongs to this thread: both go, even when the test fails.
+                    if (series != null)
+                        series.Invoke((Action)series.Close);
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => !(f is FormSelectEpisodes)).ToList())
+                        open.Dispose();
+                }
+            });
+        }
+
         // ---- Update check at start ----
 
         [Theory]

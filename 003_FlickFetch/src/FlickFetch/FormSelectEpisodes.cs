@@ -1408,8 +1408,16 @@ namespace FlickFetch
 
 		private void animationStopAsync()
 		{
-			Action action = delegate () { animationStop(); };
-			this.Invoke(action);
+			try
+			{
+				Action action = delegate () { animationStop(); };
+				// The same as in enableAllButtonsAsync: the form may have closed during the search.
+				this.Invoke(action);
+			}
+			catch (Exception ex)
+			{
+				Log.AddError(ex.Message, ex.StackTrace);
+			}
 		}
 
 		private void animationStop()
